@@ -1,0 +1,23 @@
+using System.Collections.Generic;
+using System.Runtime.Serialization;
+using JALVIREN.KUGI2015.Model.Mapping;
+using ServiceStack.ServiceInterface.ServiceModel;
+
+namespace JALVIREN.KUGI2015.Http.Operations
+{
+    [DataContract(Namespace = "http://schemas.geocatalogue.example/types")]
+    public class FeatureCatalogueRetrieveResponse
+    {
+        [DataMember]
+        public int State { get; set; }
+
+        [DataMember]
+        public string Message { get; set; }
+
+        [DataMember]
+        public int RecordCount { get; set; }
+
+        [DataMember]
+        public List<FeatureCatalogueModel> FeatureCatalogues { get; set; }
+    }
+}

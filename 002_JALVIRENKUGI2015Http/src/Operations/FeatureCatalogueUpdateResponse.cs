@@ -1,0 +1,14 @@
+using System.Runtime.Serialization;
+
+namespace JALVIREN.KUGI2015.Http.Operations
+{
+    [DataContract(Namespace = "http://schemas.example/types")]
+    public class FeatureCatalogueUpdateResponse
+    {
+        [DataMember]
+        public int State { get; set; }
+
+        [DataMember]
+        public string Message { get; set; }
+    }
+}

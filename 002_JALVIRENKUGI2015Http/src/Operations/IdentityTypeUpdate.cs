@@ -1,0 +1,14 @@
+using System.Runtime.Serialization;
+
+namespace JALVIREN.KUGI2015.Http.Operations
+{
+    [DataContract(Namespace = "http://schemas.catalogue.example/types")]
+    public class IdentityTypeUpdate
+    {
+        [DataMember]
+        public string IdIdentityType { get; set; }
+
+        [DataMember]
+        public string Description { get; set; }
+    }
+}

@@ -1,0 +1,11 @@
+using System.Runtime.Serialization;
+
+namespace JALVIREN.KUGI2015.Http.Operations
+{
+    [DataContract(Namespace = "http://schemas.catalogue.example/types")]
+    public class InstitutionDelete
+    {        
+        [DataMember]
+        public string IdInstitution {get; set;}
+    }
+}

@@ -1,0 +1,16 @@
+using System.Runtime.Serialization;
+using JALVIREN.KUGI2015.Model.Mapping;
+
+namespace JALVIREN.KUGI2015.Http.Operations
+{
+    [DataContract(Namespace = "http://schemas.mapagency.example/types")]
+    public class InstitutionTypeCreateResponse
+    {
+        [DataMember]
+        public int State { get; set; }
+        [DataMember]
+        public string Message { get; set; }
+        [DataMember]
+        public InstitutionTypeModel InstitutionType { get; set; }
+    }
+}

@@ -1,0 +1,17 @@
+using System.Collections.Generic;
+using System.Runtime.Serialization;
+using JALVIREN.KUGI2015.Model.Mapping;
+
+namespace JALVIREN.KUGI2015.Http.Operations
+{
+    [DataContract(Namespace = "http://schemas.mapagency.example/types")]
+    public class KugiTreeMenuRetrieveResponse
+    {
+        [DataMember]
+        public int State { get; set; }
+        [DataMember]
+        public string Message { get; set; }
+        [DataMember]
+        public List<ProposalSubCategoryModel> Children { get; set; }
+    }
+}

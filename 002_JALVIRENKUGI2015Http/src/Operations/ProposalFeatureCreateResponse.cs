@@ -1,0 +1,17 @@
+using System.Runtime.Serialization;
+
+namespace JALVIREN.KUGI2015.Http.Operations
+{
+    /// <summary>
+    /// Outcome of creating a feature proposal, reported as a State and a Message.
+    /// </summary>
+    [DataContract(Namespace = Constants.JALVIREN_NAMESPACE)]
+    public class ProposalFeatureCreateResponse
+    {
+        [DataMember]
+        public int State { get; set; }
+
+        [DataMember]
+        public string Message { get; set; }
+    }
+}

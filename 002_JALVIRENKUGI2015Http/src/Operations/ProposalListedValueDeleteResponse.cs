@@ -1,0 +1,15 @@
+using System.Runtime.Serialization;
+using JALVIREN.KUGI2015.Model.Mapping;
+
+namespace JALVIREN.KUGI2015.Http.Operations
+{
+    [DataContract(Namespace = "http://schemas.catalogue.example/types")]
+    public class ProposalListedValueDeleteResponse
+    {
+        [DataMember]
+        public int State { get; set; }
+
+        [DataMember]
+        public string Message { get; set; }
+    }
+}

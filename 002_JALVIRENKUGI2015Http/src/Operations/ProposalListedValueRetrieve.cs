@@ -1,0 +1,29 @@
+using System.Runtime.Serialization;
+
+namespace JALVIREN.KUGI2015.Http.Operations
+{
+    [DataContract(Namespace = "http://schemas.geocatalogue.example/types")]
+    public class ProposalListedValueRetrieve
+    {
+        [DataMember]
+        public string ListedValueId { get; set; }
+
+        [DataMember]
+        public string AttributeId { get; set; }
+
+        [DataMember]
+        public string AttributeCode { get; set; }
+
+        [DataMember]
+        public string SearchField { get; set; }
+
+        [DataMember]
+        public string SearchValue { get; set; }
+
+        [DataMember]
+        public int CurrentPage { get; set; }
+
+        [DataMember]
+        public int RecordPerPage { get; set; }
+    }
+}

@@ -1,0 +1,26 @@
+using System.Runtime.Serialization;
+
+namespace JALVIREN.KUGI2015.Http.Operations
+{
+    [DataContract(Namespace = "http://schemas.example/types")]
+    public class SubCategoryRetrieve
+    {
+        [DataMember]
+        public string CategoryCode { get; set; }
+
+        [DataMember]
+        public string SubCategoryCode { get; set; }
+
+        [DataMember]
+        public string SearchField { get; set; }
+
+        [DataMember]
+        public string SearchValue { get; set; }
+
+        [DataMember]
+        public int CurrentPage { get; set; }
+
+        [DataMember]
+        public int RecordPerPage { get; set; }
+    }
+}

@@ -1,0 +1,59 @@
+using System;
+using ServiceStack.ServiceHost;
+using JALVIREN.KUGI2015.Http.Operations;
+using ServiceStack.ServiceInterface;
+using ServiceStack.ServiceInterface.Auth;
+using JALVIREN.KUGI2015.Service;
+
+namespace JALVIREN.KUGI2015.Http.Services
+{
+    public class ProposalCategoryCreateService : ServiceStack.ServiceInterface.Service
+    {
+
+        public object Any(ProposalCategoryCreate request)
+        {
+            try
+            {
+                if (request != null)
+                {
+                    IReferenceService service = new ReferenceService();
+
+                    string message = service.ProposalCategoryCreate(request.TypeName, request.Definition, 
+                                                                    request.IsAbstract, request.Aliases, 
+                                                                    request.IdFeatureCatalogue, request.DefsrcDate, 
+                                                                    request.DefsrcDateType, request.DefsrcEdition, 
+                                                                    request.DefsrcOrganisationName, request.DefsrcRole, 
+                                                                    request.DefsrcOtherCitationDetails, request.ProposalType, 
+                                                                    request.ProposalStatus, request.IdUser);
+
+                    if (message == string.Empty)
+                    {
+                        return new ProposalCategoryCreateResponse
+                        {
+                            State = 0,
+                            Message = string.Empty
+                        };
+                    }
+                    else
+                    {
+                        return new ProposalCategoryCreateResponse
+                        {
+                            State = 0,
+                            Message = message
+                        };
+                    }
+
+                }
+                else
+                {
+                    return new ProposalCategoryCreateResponse() { State = -1, Message = "Invalid request" };
+                }
+
+            }
+            catch (Exception e)
+            {
+                return new ProposalCategoryCreateResponse() { State = -1, Message = e.Message };
+            }
+        }
+    }
+}
