@@ -85,7 +85,7 @@ namespace JALVIREN.KUGI2015.Service
                         }
                     }
 
-                    attr.FeatureCode = featureCode != null ? featureCode : data.Id.FeatureType.Id;
+                    attr.FeatureCode = data.Id.FeatureType.Id;
                     attr.SubCategoryCode = FeatureParentCode(session, attr.FeatureCode);
                     attr.CategoryCode = FeatureParentCode(session, attr.SubCategoryCode);
 

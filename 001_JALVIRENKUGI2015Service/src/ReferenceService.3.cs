@@ -6,6 +6,7 @@ namespace JALVIREN.KUGI2015.Service
     using System.Text;
     using JALVIREN.KUGI2015.Domain;
     using JALVIREN.KUGI2015.Domain.Mapping;
+    using JALVIREN.KUGI2015.Model.Extension;
     using JALVIREN.KUGI2015.Model.Mapping;
     using NHibernate;
     using NHibernate.SqlCommand;

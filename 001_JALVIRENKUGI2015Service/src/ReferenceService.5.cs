@@ -13,7 +13,7 @@ using NHibernate.Transform;
 
 namespace JALVIREN.KUGI2015.Service
 {
-    public class ReferenceService : IReferenceService
+    public partial class ReferenceService : IReferenceService
     {
         #region ProposalSubCategory (TxSubCategory)
 

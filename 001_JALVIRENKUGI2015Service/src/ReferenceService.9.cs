@@ -14,7 +14,7 @@ using JALVIREN.KUGI2015.Model.Mapping;
 
 namespace JALVIREN.KUGI2015.Service
 {
-    public class ReferenceService : IReferenceService
+    public partial class ReferenceService : IReferenceService
     {
         #region User
         public String UserCreate(String username, String password, String email, String fullname, String idIdentityType, String otherIdentityType, String identityNumber, String idInstitution, String otherInstitution, String description)

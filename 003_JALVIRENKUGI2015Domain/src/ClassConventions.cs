@@ -8,7 +8,7 @@ namespace JALVIREN.KUGI2015.Domain
 	/// Names each table after its entity class; applies only to classes in the assembly that holds
 	/// FcFeatureCatalogue.
 	/// </summary>
-	public class ClassConventions : FluentNHibernate.Conventions.IClassConvention
+	public class ClassConventions : FluentNHibernate.Conventions.IClassConvention, IClassConventionAcceptance
 {
 public void Apply(FluentNHibernate.Conventions.Instances.IClassInstance instance)
 {

@@ -13,7 +13,7 @@ public class EnumConvetion : IUserTypeConvention
 		/// <summary>
 		/// Registers each enum property with its own enum type as the custom type.
 		/// </summary>
-		public void Accept(AcceptanceCriteria.IAcceptanceCriteria<IPropertyInspector> criteria)
+		public void Accept(FluentNHibernate.Conventions.AcceptanceCriteria.IAcceptanceCriteria<IPropertyInspector> criteria)
 		{
 				criteria.Expect(x => x.Property.PropertyType.IsEnum);
 		}

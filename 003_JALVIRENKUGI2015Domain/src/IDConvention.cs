@@ -6,7 +6,7 @@ using FluentNHibernate.Conventions.Inspections;
 
 namespace JALVIREN.KUGI2015.Domain
 {
-	public class IDConvention : FluentNHibernate.Conventions.IIdConvention
+	public class IDConvention : FluentNHibernate.Conventions.IIdConvention, IIdConventionAcceptance
 {
 public void Apply(FluentNHibernate.Conventions.Instances.IIdentityInstance instance)
 {

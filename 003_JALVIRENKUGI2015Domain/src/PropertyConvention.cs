@@ -6,7 +6,7 @@ namespace JALVIREN.KUGI2015.Domain
 	/// <summary>
 	/// Maps every string property as AnsiString, which makes text columns non-Unicode.
 	/// </summary>
-	public class PropertyConvention : FluentNHibernate.Conventions.IPropertyConvention
+	public class PropertyConvention : FluentNHibernate.Conventions.IPropertyConvention, IPropertyConventionAcceptance
 {
 public void Apply(FluentNHibernate.Conventions.Instances.IPropertyInstance instance)
 {

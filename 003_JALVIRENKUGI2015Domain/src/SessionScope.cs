@@ -22,6 +22,9 @@ namespace JALVIREN.KUGI2015.Domain
         {
         }
 
+        public SessionScope(NHibernate.FlushMode flushMode)
+            : base(flushMode, SessionBehaviour.Transactional) { }
+
         public SessionScope(NHibernate.FlushMode flushMode, SessionBehaviour behaviour)
             : base(flushMode, behaviour) { }
 

@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using System.Runtime.Serialization;
 using JALVIREN.KUGI2015.Model.Mapping;
-using ServiceStack.ServiceInterface.ServiceModel;
+using JALVIREN.KUGI2015.Http.Types;
 
 namespace JALVIREN.KUGI2015.Http.Operations
 {
@@ -18,6 +18,6 @@ namespace JALVIREN.KUGI2015.Http.Operations
         public int RecordCount { get; set; }
 
         [DataMember]
-        public List<FeatureCatalogueModel> FeatureCatalogues { get; set; }
+        public ArrayOfFeatureCatalogueModel FeatureCatalogues { get; set; }
     }
 }

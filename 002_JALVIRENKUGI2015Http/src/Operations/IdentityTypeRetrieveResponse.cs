@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Runtime.Serialization;
-using ServiceStack.ServiceHost;
 using JALVIREN.KUGI2015.Model.Mapping;
 
 namespace JALVIREN.KUGI2015.Http.Operations

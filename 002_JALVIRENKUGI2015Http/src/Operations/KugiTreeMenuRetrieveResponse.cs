@@ -14,6 +14,9 @@ namespace JALVIREN.KUGI2015.Http.Operations
         public string Message { get; set; }
 
         [DataMember]
-        public List<KugiTreeMenuModel> KugiTreeMenus { get; set; }        
+        public List<KugiTreeMenuModel> KugiTreeMenus { get; set; }
+
+        [DataMember]
+        public List<ProposalSubCategoryModel> Children { get; set; }
     }
 }

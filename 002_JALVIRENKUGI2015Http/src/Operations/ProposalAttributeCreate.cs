@@ -1,6 +1,5 @@
 using System;
 using System.Runtime.Serialization;
-using ServiceStack.ServiceInterface.ServiceModel;
 
 namespace JALVIREN.KUGI2015.Http.Operations
 {

@@ -1,5 +1,4 @@
 using System.Runtime.Serialization;
-using ServiceStack.ServiceHost;
 
 namespace JALVIREN.KUGI2015.Http.Operations
 {

@@ -41,5 +41,56 @@ namespace JALVIREN.KUGI2015.Http.Operations
 
         [DataMember]
         public string InstanceType { get; set; }
+
+        [DataMember]
+        public string TypeName { get; set; }
+
+        [DataMember]
+        public string Definition { get; set; }
+
+        /// <summary>
+        /// A plain bool, so a value left out of the request arrives as false.
+        /// </summary>
+        [DataMember]
+        public bool IsAbstract { get; set; }
+
+        [DataMember]
+        public string Aliases { get; set; }
+
+        [DataMember]
+        public string IdFeatureCatalogue { get; set; }
+
+        /// <summary>
+        /// Definition-source fields are plain strings, so the date is not parsed or checked here.
+        /// </summary>
+        [DataMember]
+        public string DefsrcDate { get; set; }
+
+        [DataMember]
+        public string DefsrcDateType { get; set; }
+
+        [DataMember]
+        public string DefsrcEdition { get; set; }
+
+        [DataMember]
+        public string DefsrcOrganisationName { get; set; }
+
+        [DataMember]
+        public string DefsrcRole { get; set; }
+
+        [DataMember]
+        public string DefsrcOtherCitationDetails { get; set; }
+
+        /// <summary>
+        /// Proposal type and status are plain ints, so their meaning is set by whatever reads them.
+        /// </summary>
+        [DataMember]
+        public int ProposalType { get; set; }
+
+        [DataMember]
+        public int ProposalStatus { get; set; }
+
+        [DataMember]
+        public string IdUser { get; set; }
     }
 }

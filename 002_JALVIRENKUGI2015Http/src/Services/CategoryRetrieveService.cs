@@ -10,7 +10,7 @@ namespace JALVIREN.KUGI2015.Http.Services
     /// <summary>
     /// Returns one page of categories together with the total count for the same filter.
     /// </summary>
-    public class CategoryRetrieveService : Service
+    public class CategoryRetrieveService : ServiceStack.ServiceInterface.Service
     {
         /// <summary>
         /// A null request returns State -1 with "Invalid request". Exceptions return State -1 with

@@ -9,7 +9,7 @@ using JALVIREN.KUGI2015.Service;
 
 namespace JALVIREN.KUGI2015.Http.Services
 {
-    public class DefinitionSourceCreateService : Service
+    public class DefinitionSourceCreateService : ServiceStack.ServiceInterface.Service
     {
         /// <summary>
         /// Creates a definition source, then reads it back by Id so the reply holds the stored

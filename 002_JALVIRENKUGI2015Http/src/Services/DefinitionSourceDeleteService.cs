@@ -5,7 +5,7 @@ using JALVIREN.KUGI2015.Http.Operations;
 
 namespace JALVIREN.KUGI2015.Http.Services
 {
-    public class DefinitionSourceDeleteService : Service
+    public class DefinitionSourceDeleteService : ServiceStack.ServiceInterface.Service
     {
         public object Any(DefinitionSourceDelete request)
         {

@@ -5,7 +5,7 @@ using ServiceStack.ServiceInterface;
 
 namespace JALVIREN.KUGI2015.Http.Services
 {
-	public class DefinitionSourceUpdateService : Service
+	public class DefinitionSourceUpdateService : ServiceStack.ServiceInterface.Service
 	{
 		/// <summary>
 		/// A null request gives State -1 with "Invalid request", and any exception gives State -1

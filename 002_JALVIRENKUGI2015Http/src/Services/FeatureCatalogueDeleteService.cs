@@ -11,7 +11,7 @@ namespace JALVIREN.KUGI2015.Http.Services
     /// <summary>
     /// Deletes one feature catalogue by Id.
     /// </summary>
-    public class FeatureCatalogueDeleteService : Service
+    public class FeatureCatalogueDeleteService : ServiceStack.ServiceInterface.Service
     {
         public object Any(FeatureCatalogueDelete request)
         {

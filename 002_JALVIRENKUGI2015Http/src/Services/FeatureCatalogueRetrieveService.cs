@@ -10,7 +10,7 @@ using JALVIREN.KUGI2015.Service;
 
 namespace JALVIREN.KUGI2015.Http.Services
 {
-    public class FeatureCatalogueRetrieveService : Service
+    public class FeatureCatalogueRetrieveService : ServiceStack.ServiceInterface.Service
     {
         /// <summary>
         /// Same paging and status rules as the other retrieve services: total count from a separate

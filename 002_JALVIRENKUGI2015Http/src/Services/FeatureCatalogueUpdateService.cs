@@ -5,7 +5,7 @@ using JALVIREN.KUGI2015.Service;
 
 namespace JALVIREN.KUGI2015.Http.Services
 {
-    public class FeatureCatalogueUpdateService : Service
+    public class FeatureCatalogueUpdateService : ServiceStack.ServiceInterface.Service
     {
         public object Any(FeatureCatalogueUpdate request)
         {

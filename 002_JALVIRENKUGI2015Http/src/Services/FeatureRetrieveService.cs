@@ -8,7 +8,7 @@ using ServiceStack.ServiceInterface;
 
 namespace JALVIREN.KUGI2015.Http.Services
 {
-    public class FeatureRetrieveService : Service
+    public class FeatureRetrieveService : ServiceStack.ServiceInterface.Service
     {
         /// <summary>
         /// Every failure, including a null request or any exception, comes back as a response with

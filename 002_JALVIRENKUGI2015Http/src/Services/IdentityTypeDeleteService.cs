@@ -9,7 +9,7 @@ namespace JALVIREN.KUGI2015.Http.Services
     /// Handles IdentityTypeDelete requests. State is 0 whenever the reference service returns, and
     /// -1 only for a null request or an exception.
     /// </summary>
-    public class IdentityTypeDeleteService : Service
+    public class IdentityTypeDeleteService : ServiceStack.ServiceInterface.Service
     {
         /// <summary>
         /// Every outcome is returned as an IdentityTypeDeleteResponse, so callers never receive an

@@ -8,7 +8,7 @@ namespace JALVIREN.KUGI2015.Http.Services
     /// <summary>
     /// Identity type update service
     /// </summary>
-    public class IdentityTypeUpdateService : Service
+    public class IdentityTypeUpdateService : ServiceStack.ServiceInterface.Service
     {
         public object Any(IdentityTypeUpdate request)
         {

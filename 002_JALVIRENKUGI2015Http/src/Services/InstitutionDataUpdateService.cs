@@ -5,7 +5,7 @@ using ServiceStack.ServiceInterface;
 
 namespace JALVIREN.KUGI2015.Http.Services
 {
-    public class InstitutionDataUpdateService : Service
+    public class InstitutionDataUpdateService : ServiceStack.ServiceInterface.Service
     {
         public object Any(InstitutionDataUpdate request)
         {

@@ -5,7 +5,7 @@ using JALVIREN.KUGI2015.Service;
 
 namespace JALVIREN.KUGI2015.Http.Services
 {
-    public class InstitutionDeleteService : Service
+    public class InstitutionDeleteService : ServiceStack.ServiceInterface.Service
     {
         public object Any(InstitutionDelete request)
         {

@@ -8,7 +8,7 @@ using JALVIREN.KUGI2015.Model.Mapping;
 
 namespace JALVIREN.KUGI2015.Http.Services
 {
-    public class InstitutionRetrieveService : Service
+    public class InstitutionRetrieveService : ServiceStack.ServiceInterface.Service
     {
         public object Any(InstitutionRetrieve request)
         {

@@ -11,7 +11,7 @@ namespace JALVIREN.KUGI2015.Http.Services
     /// <summary>
     /// Kugi search retrieve service
     /// </summary>
-    public class KugiSearchRetrieveService : Service
+    public class KugiSearchRetrieveService : ServiceStack.ServiceInterface.Service
     {
         public object Any(KugiSearchRetrieve request)
         {

@@ -11,7 +11,7 @@ using JALVIREN.KUGI2015.Service;
 
 namespace JALVIREN.KUGI2015.Http.Services
 {
-    public class KugiTreeMenuRetrieveService : Service
+    public class KugiTreeMenuRetrieveService : ServiceStack.ServiceInterface.Service
     {
         /// <summary>
         /// Returns the whole navigation tree in one call with no paging.

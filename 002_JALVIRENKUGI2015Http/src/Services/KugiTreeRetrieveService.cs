@@ -11,7 +11,7 @@ namespace JALVIREN.KUGI2015.Http.Services
     /// <summary>
     /// Kugi tree retrieve service
     /// </summary>
-    public class KugiTreeRetrieveService : Service
+    public class KugiTreeRetrieveService : ServiceStack.ServiceInterface.Service
     {
         /// <summary>
         /// The request carries nothing that is read; it only has to be non-null to fetch the whole

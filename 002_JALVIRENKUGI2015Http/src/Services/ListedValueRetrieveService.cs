@@ -11,7 +11,7 @@ namespace JALVIREN.KUGI2015.Http.Services
     /// <summary>
     /// Listed value retrieve service
     /// </summary>
-    public class ListedValueRetrieveService : Service
+    public class ListedValueRetrieveService : ServiceStack.ServiceInterface.Service
     {
         /// <summary>
         /// Returns State 0 with a list, empty when nothing is found, or State -1 with a message on

@@ -1,8 +1,6 @@
 using System;
-using ServiceStack.ServiceHost;
 using JALVIREN.KUGI2015.Http.Operations;
 using ServiceStack.ServiceInterface;
-using ServiceStack.ServiceInterface.Auth;
 using JALVIREN.KUGI2015.Service;
 
 namespace JALVIREN.KUGI2015.Http.Services

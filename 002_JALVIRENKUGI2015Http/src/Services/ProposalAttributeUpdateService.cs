@@ -5,7 +5,7 @@ using ServiceStack.ServiceInterface;
 
 namespace JALVIREN.KUGI2015.Http.Services
 {
-    public class ProposalAttributeUpdateService : Service
+    public class ProposalAttributeUpdateService : ServiceStack.ServiceInterface.Service
     {
         public object Any(ProposalAttributeUpdate request)
         {

@@ -5,7 +5,7 @@ using ServiceStack.ServiceInterface;
 
 namespace JALVIREN.KUGI2015.Http.Services
 {
-    class ProposalCategoryUpdateService : Service
+    class ProposalCategoryUpdateService : ServiceStack.ServiceInterface.Service
     {
         public object Any(ProposalCategoryUpdate request)
         {

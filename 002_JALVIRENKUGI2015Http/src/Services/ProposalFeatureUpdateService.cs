@@ -5,7 +5,7 @@ using ServiceStack.ServiceInterface;
 
 namespace JALVIREN.KUGI2015.Http.Services
 {
-    public class ProposalFeatureUpdateService : Service
+    public class ProposalFeatureUpdateService : ServiceStack.ServiceInterface.Service
     {
         public object Any(ProposalFeatureUpdate request)
         {

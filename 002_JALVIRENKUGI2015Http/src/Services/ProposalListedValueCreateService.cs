@@ -5,7 +5,7 @@ using JALVIREN.KUGI2015.Http.Operations;
 
 namespace JALVIREN.KUGI2015.Http.Services
 {
-    public class ProposalListedValueCreateService : Service
+    public class ProposalListedValueCreateService : ServiceStack.ServiceInterface.Service
     {
         public object Any(ProposalListedValueCreate request)
         {

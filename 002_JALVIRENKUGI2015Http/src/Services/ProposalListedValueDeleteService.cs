@@ -9,7 +9,7 @@ namespace JALVIREN.KUGI2015.Http.Services
     /// <summary>
     /// Deletes one proposed listed value by its ListedValueId.
     /// </summary>
-    public class ProposalListedValueDeleteService : Service
+    public class ProposalListedValueDeleteService : ServiceStack.ServiceInterface.Service
     {
         public object Any(ProposalListedValueDelete request)
         {

@@ -10,7 +10,7 @@ using JALVIREN.KUGI2015.Service;
 
 namespace JALVIREN.KUGI2015.Http.Services
 {
-    public class ProposalListedValueRetrieveService : Service
+    public class ProposalListedValueRetrieveService : ServiceStack.ServiceInterface.Service
     {
         /// <summary>
         /// State is zero whenever the request arrives, even when nothing matches; minus one means a

@@ -5,7 +5,7 @@ using JALVIREN.KUGI2015.Service;
 
 namespace JALVIREN.KUGI2015.Http.Services
 {
-    public class ProposalListedValueUpdateService : Service
+    public class ProposalListedValueUpdateService : ServiceStack.ServiceInterface.Service
     {
         public object Any(ProposalListedValueUpdate request)
         {

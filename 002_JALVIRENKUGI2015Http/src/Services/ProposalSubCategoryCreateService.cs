@@ -5,7 +5,7 @@ using JALVIREN.KUGI2015.Service;
 
 namespace JALVIREN.KUGI2015.Http.Services
 {
-    public class ProposalSubCategoryCreateService : Service
+    public class ProposalSubCategoryCreateService : ServiceStack.ServiceInterface.Service
     {
         public object Any(ProposalSubCategoryCreate request)
         {

@@ -7,7 +7,7 @@ using ServiceStack.ServiceInterface;
 
 namespace JALVIREN.KUGI2015.Http.Services
 {
-	public class SubCategoryRetrieveService : Service
+	public class SubCategoryRetrieveService : ServiceStack.ServiceInterface.Service
 	{
 		/// <summary>
 		/// Every failure, including a null request or any exception, comes back as a response with

@@ -5,7 +5,7 @@ using JALVIREN.KUGI2015.Service;
 
 namespace JALVIREN.KUGI2015.Http.Services
 {
-    public class UserDeleteService : Service
+    public class UserDeleteService : ServiceStack.ServiceInterface.Service
     {
         public object Any(UserDelete request)
         {

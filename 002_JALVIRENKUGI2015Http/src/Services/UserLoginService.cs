@@ -5,7 +5,7 @@ using JALVIREN.KUGI2015.Service;
 
 namespace JALVIREN.KUGI2015.Http.Services
 {
-    public class UserLoginService : Service
+    public class UserLoginService : ServiceStack.ServiceInterface.Service
     {
         public object Any(UserLogin request)
         {

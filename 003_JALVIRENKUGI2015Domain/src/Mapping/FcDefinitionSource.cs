@@ -185,9 +185,9 @@ namespace JALVIREN.KUGI2015.Domain.Mapping
             Map(x => x.Role).Column("role").Length(254);
             Map(x => x.OtherCitationDetails).Column("othercitationdetails").Length(254);
             // Cascade.All propagates save and delete to the references. The collection is keyed on
-            // id_definitionreference, so a reference belongs here when that column on its row
+            // id_definitionsource, so a reference belongs here when that column on its row
             // equals this source's id.
-            HasMany(x => x.DefinitionReferences).KeyColumn("id_definitionreference").Inverse().Cascade.All();
+            HasMany(x => x.DefinitionReferences).KeyColumn("id_definitionsource").Inverse().Cascade.All();
         }
     }
 }
