@@ -1,5 +1,8 @@
 using System.Collections.Generic;
 using JALVIREN.KUGI2015.Domain;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 namespace JALVIREN.KUGI2015.Tests
 {
