@@ -91,7 +91,7 @@ namespace JALVIREN.KUGI2015.Service
                 // proposal row is returned.
                 if (categoryId != null && categoryId != string.Empty)
                 {
-                    whereclause.Append("where id = :categoryId ");
+                    whereclause.Append("where a.category_id = :categoryId ");
                 }
             }
 

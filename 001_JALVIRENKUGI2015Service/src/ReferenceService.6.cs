@@ -323,7 +323,7 @@ namespace JALVIREN.KUGI2015.Service
                     attribute.Code = code;
                     attribute.Cardinality = cardinality;
 
-                    attribute.Code = code;
+                    attribute.Definition = definition;
                     attribute.ValueMeasurementUnit = valueMeasurementUnit;
                     attribute.ValueType = valueType;
                     attribute.DefsrcDate = defsrcDate;
@@ -500,7 +500,7 @@ namespace JALVIREN.KUGI2015.Service
                     attribute.Code = code;
                     attribute.Cardinality = cardinality;
 
-                    attribute.Code = code;
+                    attribute.Definition = definition;
                     attribute.ValueMeasurementUnit = valueMeasurementUnit;
                     attribute.ValueType = valueType;
                     attribute.DefsrcDate = defsrcDate;
@@ -720,13 +720,13 @@ namespace JALVIREN.KUGI2015.Service
         #region ProposalListedValue
         /// <summary>
         /// Builds the native SQL for listed-value proposals, with the same filter order as the
-        /// attribute query: search column, then attributeId, featureId and featureCode.
+        /// attribute query: search column, then listedValueId, attributeId and attributeCode.
         /// </summary>
         private StringBuilder ProposalListedValueRetrieveQuery
         (
-            string attributeId
-            , string featureId
-            , string featureCode
+            string listedValueId
+            , string attributeId
+            , string attributeCode
             , string searchField
             , string searchValue
         )
@@ -803,24 +803,24 @@ namespace JALVIREN.KUGI2015.Service
             }
             else
             {
-                if (attributeId != null
-                    && attributeId != string.Empty)
+                if (listedValueId != null
+                    && listedValueId != string.Empty)
                 {
-                    sqlCriteria.Append("where attribute_id = '" + EscapeSqlLiteral(attributeId) + "' ");
+                    sqlCriteria.Append("where listed_value_id = '" + EscapeSqlLiteral(listedValueId) + "' ");
                 }
                 else
                 {
-                    if (featureId != null
-                        && featureId != string.Empty)
+                    if (attributeId != null
+                        && attributeId != string.Empty)
                     {
-                        sqlCriteria.Append("where feature_id = '" + EscapeSqlLiteral(featureId) + "' ");
+                        sqlCriteria.Append("where attribute_id = '" + EscapeSqlLiteral(attributeId) + "' ");
                     }
                     else
                     {
-                        if (featureCode != null
-                            && featureCode != string.Empty)
+                        if (attributeCode != null
+                            && attributeCode != string.Empty)
                         {
-                            sqlCriteria.Append("where feature_code = '" + EscapeSqlLiteral(featureCode) + "' ");
+                            sqlCriteria.Append("where attribute_code = '" + EscapeSqlLiteral(attributeCode) + "' ");
                         }
                     }
                 }

@@ -21,6 +21,7 @@ namespace JALVIREN.KUGI2015.Model.Mapping
         private string _subCategoryCode;
         private string _featureId;
         private string _featureCode;
+        private string _memberName;
         private string _definition;
         /// <summary>
         /// Nullable, so a proposal can leave cardinality unstated instead of reading as 0.
@@ -107,6 +108,12 @@ namespace JALVIREN.KUGI2015.Model.Mapping
         {
             get { return _featureCode; }
             set { _featureCode = value; }
+        }
+
+        public string MemberName
+        {
+            get { return _memberName; }
+            set { _memberName = value; }
         }
 
         public string Definition

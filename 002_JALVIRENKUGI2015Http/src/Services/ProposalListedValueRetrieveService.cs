@@ -56,6 +56,13 @@ namespace JALVIREN.KUGI2015.Http.Services
                                 Label = x.Label == null ? string.Empty : x.Label,
                                 Definition = x.Definition == null ? string.Empty : x.Definition,
 
+                                DefsrcDate = x.DefsrcDate == null ? string.Empty : x.DefsrcDate,
+                                DefsrcDateType = x.DefsrcDateType == null ? string.Empty : x.DefsrcDateType,
+                                DefsrcEdition = x.DefsrcEdition == null ? string.Empty : x.DefsrcEdition,
+                                DefsrcOrganisationName = x.DefsrcOrganisationName == null ? string.Empty : x.DefsrcOrganisationName,
+                                DefsrcRole = x.DefsrcRole == null ? string.Empty : x.DefsrcRole,
+                                DefsrcOtherCitationDetails = x.DefsrcOtherCitationDetails == null ? string.Empty : x.DefsrcOtherCitationDetails,
+
                                 ProposalType = x.ProposalType,
                                 ProposalTypeDescription = x.ProposalTypeDescription,
 
