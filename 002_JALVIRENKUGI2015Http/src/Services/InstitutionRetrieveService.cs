@@ -36,7 +36,10 @@ namespace JALVIREN.KUGI2015.Http.Services
                             Fax = x.Fax == null ? string.Empty : x.Fax,
                             Website = x.Website == null ? string.Empty : x.Website,
                             Email = x.Email == null ? string.Empty : x.Email,
-                            Description = x.Description == null ? string.Empty : x.Description
+                            Description = x.Description == null ? string.Empty : x.Description,
+                            ContactPerson = x.ContactPerson == null ? string.Empty : x.ContactPerson,
+                            ContactPersonRole = x.ContactPersonRole == null ? string.Empty : x.ContactPersonRole,
+                            ContactPersonTelp = x.ContactPersonTelp == null ? string.Empty : x.ContactPersonTelp
                         }));
 
                         return new InstitutionRetrieveResponse()

@@ -30,6 +30,7 @@ namespace JALVIREN.KUGI2015.Http.Services
                                                                                                             Fullname = x.Fullname,
                                                                                                             IdIdentityType = x.IdIdentityType == null ?  string.Empty : x.IdIdentityType,
                                                                                                             IdentityTypeDescription = x.IdentityTypeDescription == null ? string.Empty : x.IdentityTypeDescription,
+                                                                                                            OtherIdentityType = x.OtherIdentityType == null ? string.Empty : x.OtherIdentityType,
                                                                                                             IdentityNumber = x.IdentityNumber == null ? string.Empty : x.IdentityNumber,
                                                                                                             IdInstitution = x.IdInstitution == null ? string.Empty : x.IdInstitution,
                                                                                                             InstitutionName = x.InstitutionName == null ? string.Empty : x.InstitutionName,
