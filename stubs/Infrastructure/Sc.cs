@@ -38,11 +38,7 @@ namespace Infrastructure.Data.NHibernate
 
         internal static ISessionFactory Factory
         {
-            get
-            {
-                if (factory == null) Init(typeof(T).FullName);
-                return factory;
-            }
+            get { return factory; }
         }
     }
 
