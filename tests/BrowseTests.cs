@@ -174,7 +174,11 @@ namespace JALVIREN.KUGI2015.Tests
         {
             var response = (KugiTreeMenuRetrieveResponse)new KugiTreeMenuRetrieveService().Any(new KugiTreeMenuRetrieve());
             Assert.Equal(0, response.State);
-            Assert.NotEmpty(response.KugiTreeMenus);
+            var category = response.KugiTreeMenus.Single(m => m.id == "Z");
+            Assert.Equal("Z", category.attributes.attribute3);
+            var sub = Assert.Single(category.children);
+            Assert.Equal("ZA", sub.id);
+            Assert.Equal("ZA10000001", Assert.Single(sub.children).id);
         }
 
         [Theory]
