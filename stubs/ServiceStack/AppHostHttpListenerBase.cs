@@ -21,7 +21,6 @@ namespace ServiceStack.WebHost.Endpoints
 
         protected AppHostHttpListenerBase(string serviceName, params Assembly[] assembliesWithServices)
         {
-            ServiceName = serviceName;
             var services = assembliesWithServices.SelectMany(a => a.GetTypes())
                 .Where(t => !t.IsAbstract && typeof(ServiceInterface.Service).IsAssignableFrom(t));
             foreach (var method in services.SelectMany(t => t.GetMethods(BindingFlags.Public | BindingFlags.Instance)))
@@ -30,8 +29,6 @@ namespace ServiceStack.WebHost.Endpoints
                     operations[method.GetParameters()[0].ParameterType.Name] = method;
             }
         }
-
-        public string ServiceName { get; private set; }
 
         public AppHostHttpListenerBase Init()
         {
