@@ -181,6 +181,9 @@ namespace JALVIREN.KUGI2015.Tests
             Assert.Equal("none", found.OtherIdentityType);
             Assert.Equal("TIU User Office", found.InstitutionName);
             Assert.Equal("Tidak Aktif", found.UserStatusDescription);
+            Assert.Null(found.Password);
+            var all = (UserRetrieveResponse)new UserRetrieveService().Any(new UserRetrieve());
+            Assert.Equal(all.RecordCount, ((UserRetrieveResponse)new UserRetrieveService().Any(new UserRetrieve { SearchField = "Password", SearchValue = "tiu-nomatch" })).RecordCount);
 
             var login = new UserLogin { Username = "tiu-ani", Password = "secret" };
             Assert.Null(((UserLoginResponse)new UserLoginService().Any(login)).User.IdUser);

@@ -8,7 +8,7 @@ namespace JALVIREN.KUGI2015.Tests
     /// <summary>
     /// Proposals of each kind by the user tprop of the Proposal Test Institute, linked to the
     /// catalogue rows of BrowseData. The code refuses a create when a proposal of that kind already
-    /// has the same type and status, so each test first removes the user's own proposals.
+    /// has the same name, type and status, so each test first removes the user's own proposals.
     /// </summary>
     public class ProposalTests : IClassFixture<BrowseData>
     {
@@ -40,9 +40,8 @@ namespace JALVIREN.KUGI2015.Tests
             var create = new ProposalCategoryCreate { TypeName = "Proposed Cat", IdFeatureCatalogue = "TCAT-BROWSE", DefsrcEdition = "1", ProposalType = 3, ProposalStatus = 1024, IdUser = user };
             Assert.Equal(string.Empty, ((ProposalCategoryCreateResponse)new ProposalCategoryCreateService().Any(create)).Message);
             Assert.Equal("Data already exists", ((ProposalCategoryCreateResponse)new ProposalCategoryCreateService().Any(create)).Message);
-            create.ProposalStatus = 1;
             create.TypeName = "Second Cat";
-            new ProposalCategoryCreateService().Any(create);
+            Assert.Equal(string.Empty, ((ProposalCategoryCreateResponse)new ProposalCategoryCreateService().Any(create)).Message);
 
             var search = new ProposalCategoryRetrieve { SearchField = "a.id_user", SearchValue = user, CurrentPage = 2, RecordPerPage = 1 };
             var page = (ProposalCategoryRetrieveResponse)new ProposalProposalCategoryRetrieveService().Any(search);
@@ -83,6 +82,8 @@ namespace JALVIREN.KUGI2015.Tests
             var create = new ProposalSubCategoryCreate { CategoryId = categoryId, CategoryCode = "Z", TypeName = "Proposed Sub", ProposalType = 3, ProposalStatus = 1024, IdUser = user };
             Assert.Equal(string.Empty, ((ProposalSubCategoryCreateResponse)new ProposalSubCategoryCreateService().Any(create)).Message);
             Assert.Equal("Data already exists", ((ProposalSubCategoryCreateResponse)new ProposalSubCategoryCreateService().Any(create)).Message);
+            create.TypeName = "Other Sub";
+            Assert.Equal(string.Empty, ((ProposalSubCategoryCreateResponse)new ProposalSubCategoryCreateService().Any(create)).Message);
 
             var search = (ProposalSubCategoryRetrieveResponse)new ProposalSubCategoryRetrieveService().Any(
                 new ProposalSubCategoryRetrieve { SearchField = "a.typename", SearchValue = "Proposed Sub", CurrentPage = 1, RecordPerPage = 10 });
@@ -116,6 +117,8 @@ namespace JALVIREN.KUGI2015.Tests
 
             var bySub = (ProposalFeatureRetrieveResponse)new ProposalFeatureRetrieveService().Any(new ProposalFeatureRetrieve { SubCategoryCode = "ZA" });
             var id = Assert.Single(bySub.ProposalFeatures, f => f.IdUser == user).FeatureId;
+            create.TypeName = "Other Feature";
+            Assert.Equal(string.Empty, ((ProposalFeatureCreateResponse)new ProposalFeatureCreateService().Any(create)).Message);
             var byId = new ProposalFeatureRetrieve { FeatureId = id };
             var found = Assert.Single(((ProposalFeatureRetrieveResponse)new ProposalFeatureRetrieveService().Any(byId)).ProposalFeatures);
             Assert.Equal("Z", found.CategoryCode);
@@ -145,6 +148,8 @@ namespace JALVIREN.KUGI2015.Tests
 
             var byFeature = (ProposalAttributeRetrieveResponse)new ProposalAttributeRetrieveService().Any(new ProposalAttributeRetrieve { FeatureCode = "ZA10000001" });
             var id = Assert.Single(byFeature.ProposalAttributes, a => a.IdUser == user).AttributeId;
+            create.Code = "PHT";
+            Assert.Equal(string.Empty, ((ProposalAttributeCreateResponse)new ProposalAttributeCreateService().Any(create)).Message);
             var byId = new ProposalAttributeRetrieve { AttributeId = id };
             var found = Assert.Single(((ProposalAttributeRetrieveResponse)new ProposalAttributeRetrieveService().Any(byId)).ProposalAttributes);
             Assert.Equal("PWD", found.Code);
@@ -178,6 +183,8 @@ namespace JALVIREN.KUGI2015.Tests
 
             var byAttribute = (ProposalListedValueRetrieveResponse)new ProposalListedValueRetrieveService().Any(new ProposalListedValueRetrieve { AttributeId = attributeId });
             var id = Assert.Single(byAttribute.ProposalListedValues).ListedValueId;
+            create.Label = "Other value";
+            Assert.Equal(string.Empty, ((ProposalListedValueCreateResponse)new ProposalListedValueCreateService().Any(create)).Message);
             var byCode = (ProposalListedValueRetrieveResponse)new ProposalListedValueRetrieveService().Any(new ProposalListedValueRetrieve { AttributeCode = "TPT-ZA1" });
             Assert.Contains(byCode.ProposalListedValues, v => v.ListedValueId == id);
             var byId = new ProposalListedValueRetrieve { ListedValueId = id };

@@ -155,8 +155,10 @@ namespace JALVIREN.KUGI2015.Service
                 if (currentPage > 0 && recordPerPage > 0)
                 {
                     // Paging is appended as raw SQL after any where clause, so every builder must
-                    // return text that ends with a trailing space and has no limit of its own. For
-                    // page 3 with 20 rows per page this appends "limit 20 offset 40".
+                    // return text that ends with a trailing space and has no limit of its own. The
+                    // rows are ordered first so that pages neither overlap nor skip rows. For page 3
+                    // with 20 rows per page this appends "limit 20 offset 40".
+                    queryText.Append("order by Code, Name, Url ");
                     queryText.Append("limit " + recordPerPage + " offset " + ((currentPage - 1) * recordPerPage));
                 }
 

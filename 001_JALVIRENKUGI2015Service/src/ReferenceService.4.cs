@@ -229,9 +229,10 @@ namespace JALVIREN.KUGI2015.Service
                 {
                     try
                     {
-                        // A new proposal is refused when any category row already has the same
-                        // proposal type and status. No other field takes part in this check.
+                        // A new proposal is refused when a category row already has the same type
+                        // name, proposal type and status.
                         IList<TxCategory> result = sessionscope.Session.CreateCriteria<TxCategory>().
+                                                                        Add(Restrictions.Eq("TypeName", typeName)).
                                                                         Add(Restrictions.Eq("ProposalType", proposalType)).
                                                                         Add(Restrictions.Eq("ProposalStatus", proposalStatus)).
                                                                         List<TxCategory>();
@@ -648,9 +649,10 @@ namespace JALVIREN.KUGI2015.Service
                 {
                     try
                     {
-                        // The duplicate rule is the same as for categories: any sub-category row
-                        // with the same proposal type and status blocks the insert.
+                        // The duplicate rule is the same as for categories: a sub-category row
+                        // with the same type name, proposal type and status blocks the insert.
                         IList<TxSubCategory> result = sessionscope.Session.CreateCriteria<TxSubCategory>().
+                                                                        Add(Restrictions.Eq("TypeName", typeName)).
                                                                         Add(Restrictions.Eq("ProposalType", proposalType)).
                                                                         Add(Restrictions.Eq("ProposalStatus", proposalStatus)).
                                                                         List<TxSubCategory>();

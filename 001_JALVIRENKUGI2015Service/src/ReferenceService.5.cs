@@ -456,10 +456,10 @@ namespace JALVIREN.KUGI2015.Service
                 {
                     try
                     {
-                        // The duplicate check matches only on ProposalType and ProposalStatus. Any
-                        // existing feature with the same pair blocks the create, whatever its
-                        // other fields are.
+                        // The duplicate check matches on TypeName, ProposalType and ProposalStatus.
+                        // An existing feature with the same three blocks the create.
                         IList<TxFeature> anyData = scope.Session.CreateCriteria<TxFeature>()
+                            .Add(Restrictions.Eq("TypeName", typeName))
                             .Add(Restrictions.Eq("ProposalType", proposalType))
                             .Add(Restrictions.Eq("ProposalStatus", proposalStatus))
                             .List<TxFeature>();

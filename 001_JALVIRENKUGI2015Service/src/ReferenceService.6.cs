@@ -300,12 +300,15 @@ namespace JALVIREN.KUGI2015.Service
                     // Cek duplikasi
                     IList<TxAttribute> _duplicateData = session.Session
                         .CreateCriteria<TxAttribute>()
+                        .Add(Restrictions.Eq("Code", code))
+                        .Add(Restrictions.Eq("FeatureId", featureId))
+                        .Add(Restrictions.Eq("FeatureCode", featureCode))
                         .Add(Restrictions.Eq("ProposalType", proposalType))
                         .Add(Restrictions.Eq("ProposalStatus", proposalStatus))
                         .List<TxAttribute>();
-                    // The duplicate test matches on ProposalType and ProposalStatus only. Any
-                    // existing row with the same pair blocks the insert, whatever its feature or
-                    // code. The open transaction is not committed and is disposed in finally.
+                    // The duplicate test matches on the code, the feature, ProposalType and
+                    // ProposalStatus. An existing row with all of these blocks the insert. The
+                    // open transaction is not committed and is disposed in finally.
                     if (_duplicateData != null
                         && _duplicateData.Count > 0)
                     {

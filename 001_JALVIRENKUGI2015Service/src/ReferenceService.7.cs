@@ -90,7 +90,11 @@ namespace JALVIREN.KUGI2015.Service
                 {
                     try
                     {
+                        // The attribute code is stored as the id of the property type that it names.
                         IList<TxListedValue> listListedValue = scope.Session.CreateCriteria<TxListedValue>()
+                                                                     .Add(Restrictions.Eq("Label", label))
+                                                                     .Add(Restrictions.Eq("AttributeId", attributeId))
+                                                                     .Add(attributeCode == null ? Restrictions.IsNull("AttributeCode") : Subqueries.PropertyIn("AttributeCode", DetachedCriteria.For<FcPropertyType>().Add(Restrictions.Eq("MemberName", attributeCode)).SetProjection(Projections.Id())))
                                                                      .Add(Restrictions.Eq("ProposalType", proposalType))
                                                                      .Add(Restrictions.Eq("ProposalStatus", proposalStatus))
                                                                      .List<TxListedValue>();

@@ -528,7 +528,8 @@ namespace JALVIREN.KUGI2015.Service
             {
                 ICriteria criteria = scope.Session.CreateCriteria<TmUser>();
 
-                if (searchField != null && searchField != string.Empty && searchValue != null && searchValue != string.Empty)
+                // A stored password is never a search field.
+                if (searchField != null && searchField != string.Empty && !searchField.EndsWith("Password") && searchValue != null && searchValue != string.Empty)
                 {
                     criteria.Add(Restrictions.Like(searchField, "%" + searchValue + "%").IgnoreCase());
                 }
@@ -555,7 +556,6 @@ namespace JALVIREN.KUGI2015.Service
                 ProjectionList proList = Projections.ProjectionList()
                             .Add(Projections.Property("Id"), "IdUser")
                             .Add(Projections.Property("Username"), "Username")
-                            .Add(Projections.Property("Password"), "Password")
                             .Add(Projections.Property("Email"), "Email")
                             .Add(Projections.Property("Fullname"), "Fullname")
                             .Add(Projections.Property("b.Id"),"IdIdentityType")
@@ -577,7 +577,8 @@ namespace JALVIREN.KUGI2015.Service
 
                 criteria.AddOrder(Order.Asc("Id"));
                 
-                if (searchField != null && searchField != string.Empty && searchValue != null && searchValue != string.Empty)
+                // The password is neither projected nor a search field, so no caller reads it back.
+                if (searchField != null && searchField != string.Empty && !searchField.EndsWith("Password") && searchValue != null && searchValue != string.Empty)
                 {
                     criteria.Add(Restrictions.Like(searchField, "%" + searchValue + "%").IgnoreCase());
                 }

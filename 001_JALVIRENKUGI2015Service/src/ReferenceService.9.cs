@@ -178,6 +178,7 @@ namespace JALVIREN.KUGI2015.Service
             using (var scope = new SessionScope(FlushMode.Never, SessionBehaviour.Transactional))
             {
                 ICriteria crit = scope.Session.CreateCriteria(typeof(TmInstitutionData));
+                crit.CreateAlias("Institution", "b");
 
                 if (searchField != null && searchField != string.Empty && searchValue != null && searchValue != string.Empty)
                 {
