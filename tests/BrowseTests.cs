@@ -183,7 +183,7 @@ namespace JALVIREN.KUGI2015.Tests
 
         [Theory]
         [InlineData(0, "zeta", "Z")]
-        [InlineData(1, "zeta cat", "Z")]
+        [InlineData(1, "zeta", "Z")]
         [InlineData(2, "zeta sub", "ZA")]
         [InlineData(3, "zeta feat", "ZA10000001")]
         [InlineData(4, "zetawidth", "ZWD")]
@@ -194,7 +194,7 @@ namespace JALVIREN.KUGI2015.Tests
                 new KugiSearchRetrieve { SearchType = searchType, SearchValue = searchValue, CurrentPage = 1, RecordPerPage = 50 });
             Assert.Equal(0, response.State);
             Assert.Contains(response.SearchResults, r => r.Code == code);
-            Assert.True(response.RecordCount >= response.SearchResults.Count(r => r.Code == code));
+            Assert.Equal(response.SearchResults.Count, response.RecordCount);
 
             var all = (KugiSearchRetrieveResponse)new KugiSearchRetrieveService().Any(
                 new KugiSearchRetrieve { SearchType = searchType });

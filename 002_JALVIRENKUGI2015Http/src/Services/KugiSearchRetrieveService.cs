@@ -21,9 +21,9 @@ namespace JALVIREN.KUGI2015.Http.Services
                 {
                     var kugiService = new ReferenceService();
 
-                    // The count is taken from SearchValue alone, while the page query also uses
-                    // SearchType, so the two may be computed under different filters.
-                    var recordCount = kugiService.KugiSearchRetrieveRecordCount(request.SearchValue);
+                    // The count is taken from the same SearchType and SearchValue as the page
+                    // query, unpaged, so the two are computed under the same filters.
+                    var recordCount = kugiService.KugiSearchRetrieve(request.SearchType, request.SearchValue, 0, 0).Count;
 
                     // Paging values are passed through as sent, so zero or negative pages reach
                     // ReferenceService unchanged.
