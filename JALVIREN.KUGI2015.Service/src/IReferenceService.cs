@@ -13,32 +13,32 @@ namespace JALVIREN.KUGI2015.Service
     public interface IReferenceService
     {
         //Category
-        int CategoryRetrieveRecordCount(string categoyCode, string searchField, string searchValue);
+        int CategoryRetrieveRecordCount(string categoryCode, string searchField, string searchValue);
         /// <summary>
-        /// Takes the same categoyCode, searchField and searchValue as CategoryRetrieveRecordCount,
+        /// Takes the same categoryCode, searchField and searchValue as CategoryRetrieveRecordCount,
         /// so a page count matches the listed rows.
         /// </summary>
-        IList<CategoryModel> CategoryRetrieve(string categoyCode, string searchField, string searchValue, int currentPage, int recordPerPage);
+        IList<CategoryModel> CategoryRetrieve(string categoryCode, string searchField, string searchValue, int currentPage, int recordPerPage);
         //SubCategory
-        int SubCategoryRetrieveRecordCount(string categoyCode, string subCategoryCode, string searchField, string searchValue);
+        int SubCategoryRetrieveRecordCount(string categoryCode, string subCategoryCode, string searchField, string searchValue);
         /// <summary>
         /// Filters by both the parent category code and the subcategory code. It mirrors
         /// SubCategoryRetrieveRecordCount argument for argument.
         /// </summary>
-        IList<SubCategoryModel> SubCategoryRetrieve(string categoyCode, string subCategoryCode, string searchField, string searchValue, int currentPage, int recordPerPage);
+        IList<SubCategoryModel> SubCategoryRetrieve(string categoryCode, string subCategoryCode, string searchField, string searchValue, int currentPage, int recordPerPage);
         //Feature
-        int FeatureRetrieveRecordCount(string categoyCode, string subCategoryCode, string featureCode, string searchField, string searchValue);
+        int FeatureRetrieveRecordCount(string categoryCode, string subCategoryCode, string featureCode, string searchField, string searchValue);
         /// <summary>
         /// Narrows by category, subcategory and feature code together.
         /// </summary>
-        IList<FeatureModel> FeatureRetrieve(string categoyCode, string subCategoryCode, string featureCode, string searchField, string searchValue, int currentPage, int recordPerPage);
+        IList<FeatureModel> FeatureRetrieve(string categoryCode, string subCategoryCode, string featureCode, string searchField, string searchValue, int currentPage, int recordPerPage);
         //Attribute
-        int AttributeRetrieveRecordCount(string categoyCode, string subCategoryCode, string featureCode, string attributeId, string searchField, string searchValue);
+        int AttributeRetrieveRecordCount(string categoryCode, string subCategoryCode, string featureCode, string attributeId, string searchField, string searchValue);
         /// <summary>
         /// Adds attributeId to the feature filters. Its counterpart is
         /// AttributeRetrieveRecordCount.
         /// </summary>
-        IList<AttributeModel> AttributeRetrieve(string categoyCode, string subCategoryCode, string featureCode, string attributeId, string searchField, string searchValue, int currentPage, int recordPerPage);
+        IList<AttributeModel> AttributeRetrieve(string categoryCode, string subCategoryCode, string featureCode, string attributeId, string searchField, string searchValue, int currentPage, int recordPerPage);
         //Listed Value
         IList<ListedValueModel> ListedValueRetrieve(string attributeId);
         //Kugi Tree

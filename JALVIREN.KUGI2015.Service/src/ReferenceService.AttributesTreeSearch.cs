@@ -9,7 +9,7 @@ namespace JALVIREN.KUGI2015.Service
     {
         #region Attribute
         public IList<Model.Mapping.AttributeModel> AttributeRetrieve(
-                string categoyCode,
+                string categoryCode,
                 string subCategoryCode,
                 string featureCode,
                 string attributeId,

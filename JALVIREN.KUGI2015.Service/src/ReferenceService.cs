@@ -14,7 +14,7 @@ namespace JALVIREN.KUGI2015.Service
         /// Counts the categories that CategoryRetrieve would list for the same filters, ignoring
         /// paging. The total page count is derived from this value.
         /// </summary>
-        public int CategoryRetrieveRecordCount(string categoyCode, string searchField, string searchValue)
+        public int CategoryRetrieveRecordCount(string categoryCode, string searchField, string searchValue)
         {
             int response = 0;
             using (var scope = new SessionScope())
@@ -38,9 +38,9 @@ namespace JALVIREN.KUGI2015.Service
                 }
                 else
                 {
-                    if (null != categoyCode && string.Empty != categoyCode)
+                    if (null != categoryCode && string.Empty != categoryCode)
                     {
-                        query.Add(Restrictions.Eq("Id", categoyCode));
+                        query.Add(Restrictions.Eq("Id", categoryCode));
                     }
                 }
 
@@ -52,7 +52,7 @@ namespace JALVIREN.KUGI2015.Service
             return response;
         }
 
-        public System.Collections.Generic.IList<CategoryModel> CategoryRetrieve(string categoyCode, string searchField, string searchValue, int currentPage, int recordPerPage)
+        public System.Collections.Generic.IList<CategoryModel> CategoryRetrieve(string categoryCode, string searchField, string searchValue, int currentPage, int recordPerPage)
         {
             using (var scope = new SessionScope())
             {
@@ -73,9 +73,9 @@ namespace JALVIREN.KUGI2015.Service
                 }
                 else
                 {
-                    if (null != categoyCode && string.Empty != categoyCode)
+                    if (null != categoryCode && string.Empty != categoryCode)
                     {
-                        query.Add(Restrictions.Eq("Id", categoyCode));
+                        query.Add(Restrictions.Eq("Id", categoryCode));
                     }
                 }
 
@@ -136,7 +136,7 @@ namespace JALVIREN.KUGI2015.Service
         /// Counts the subcategory relations matching the same filters as SubCategoryRetrieve. Any
         /// change to a filter there must be repeated here.
         /// </summary>
-        public int SubCategoryRetrieveRecordCount(string categoyCode, string subCategoryCode, string searchField, string searchValue)
+        public int SubCategoryRetrieveRecordCount(string categoryCode, string subCategoryCode, string searchField, string searchValue)
         {
             int response = 0;
             using (var scope = new SessionScope())
@@ -155,9 +155,9 @@ namespace JALVIREN.KUGI2015.Service
                 }
                 else
                 {
-                    if (null != categoyCode && string.Empty != categoyCode)
+                    if (null != categoryCode && string.Empty != categoryCode)
                     {
-                        query.Add(Restrictions.Eq("FeatureTypeParent.Id", categoyCode));
+                        query.Add(Restrictions.Eq("FeatureTypeParent.Id", categoryCode));
                     }
                     if (null != subCategoryCode && string.Empty != subCategoryCode)
                     {
@@ -175,7 +175,7 @@ namespace JALVIREN.KUGI2015.Service
         /// Returns one model per parent-child relation, so a child type with several parents
         /// appears once per parent.
         /// </summary>
-        public System.Collections.Generic.IList<SubCategoryModel> SubCategoryRetrieve(string categoyCode, string subCategoryCode, string searchField, string searchValue, int currentPage, int recordPerPage)
+        public System.Collections.Generic.IList<SubCategoryModel> SubCategoryRetrieve(string categoryCode, string subCategoryCode, string searchField, string searchValue, int currentPage, int recordPerPage)
         {
             using (var scope = new SessionScope())
             {
@@ -193,9 +193,9 @@ namespace JALVIREN.KUGI2015.Service
                 }
                 else
                 {
-                    if (null != categoyCode && string.Empty != categoyCode)
+                    if (null != categoryCode && string.Empty != categoryCode)
                     {
-                        query.Add(Restrictions.Eq("FeatureTypeParent.Id", categoyCode));
+                        query.Add(Restrictions.Eq("FeatureTypeParent.Id", categoryCode));
                     }
                     if (null != subCategoryCode && string.Empty != subCategoryCode)
                     {
@@ -265,7 +265,7 @@ namespace JALVIREN.KUGI2015.Service
         /// <summary>
         /// Counts the feature relations matching the same filters as FeatureRetrieve.
         /// </summary>
-        public int FeatureRetrieveRecordCount(string categoyCode, string subCategoryCode, string featureCode, string searchField, string searchValue)
+        public int FeatureRetrieveRecordCount(string categoryCode, string subCategoryCode, string featureCode, string searchField, string searchValue)
         {
             int response = 0;
             using (var scope = new SessionScope())
@@ -304,7 +304,7 @@ namespace JALVIREN.KUGI2015.Service
         /// Returns features with their subcategory taken from the relation parent and their
         /// category resolved through FeatureParentCode.
         /// </summary>
-        public System.Collections.Generic.IList<FeatureModel> FeatureRetrieve(string categoyCode, string subCategoryCode, string featureCode, string searchField, string searchValue, int currentPage, int recordPerPage)
+        public System.Collections.Generic.IList<FeatureModel> FeatureRetrieve(string categoryCode, string subCategoryCode, string featureCode, string searchField, string searchValue, int currentPage, int recordPerPage)
         {
             using (var scope = new SessionScope())
             {
@@ -391,7 +391,7 @@ namespace JALVIREN.KUGI2015.Service
         /// Counts feature-to-attribute bindings, optionally narrowed to one feature and one
         /// attribute.
         /// </summary>
-        public int AttributeRetrieveRecordCount(string categoyCode, string subCategoryCode, string featureCode, string attributeId, string searchField, string searchValue)
+        public int AttributeRetrieveRecordCount(string categoryCode, string subCategoryCode, string featureCode, string attributeId, string searchField, string searchValue)
         {
             int response = 0;
             using (var scope = new SessionScope())
