@@ -17,7 +17,7 @@ namespace JALVIREN.KUGI2015.Service
     {
         #region ProposalSubCategory (TxSubCategory)
 
-        #region #1 Update
+        #region Update
 
         /// <summary>
         /// Overwrites every field of an existing subcategory proposal and stamps it with the
@@ -52,7 +52,7 @@ namespace JALVIREN.KUGI2015.Service
                 {
                     try
                     {
-                        JALVIREN.KUGI2015.Domain.Mapping.TxSubCategory subCategory = scope.Session.CreateCriteria<TxSubCategory>()
+                        TxSubCategory subCategory = scope.Session.CreateCriteria<TxSubCategory>()
                             .Add(Restrictions.Eq("Id", subCategoryId))
                             .UniqueResult<TxSubCategory>();
 
@@ -87,7 +87,7 @@ namespace JALVIREN.KUGI2015.Service
 
                         if (categoryId != null && !categoryId.Equals(String.Empty))
                         {
-                            JALVIREN.KUGI2015.Domain.Mapping.TxCategory category = scope.Session.CreateCriteria<TxCategory>()
+                            TxCategory category = scope.Session.CreateCriteria<TxCategory>()
                                 .Add(Restrictions.Eq("Id", categoryId))
                                 .UniqueResult<TxCategory>();
                             if (category != null)
@@ -100,7 +100,7 @@ namespace JALVIREN.KUGI2015.Service
                         {
                             // categoryCode is checked against the Id of FcFeatureType, not against
                             // TxCategory.
-                            JALVIREN.KUGI2015.Domain.Mapping.FcFeatureType category = scope.Session.CreateCriteria<FcFeatureType>()
+                            FcFeatureType category = scope.Session.CreateCriteria<FcFeatureType>()
                                 .Add(Restrictions.Eq("Id", categoryCode))
                                 .UniqueResult<FcFeatureType>();
                             if (category != null)
@@ -124,7 +124,7 @@ namespace JALVIREN.KUGI2015.Service
 
         #endregion
 
-        #region #2 Delete
+        #region Delete
 
         /// <summary>
         /// Removes the proposal row, with the same return rules as the update: an empty string on
@@ -139,7 +139,7 @@ namespace JALVIREN.KUGI2015.Service
                 {
                     try
                     {
-                        JALVIREN.KUGI2015.Domain.Mapping.TxSubCategory subCategory = scope.Session.CreateCriteria<TxSubCategory>()
+                        TxSubCategory subCategory = scope.Session.CreateCriteria<TxSubCategory>()
                             .Add(Restrictions.Eq("Id", subCategoryId))
                             .UniqueResult<TxSubCategory>();
 
@@ -164,7 +164,7 @@ namespace JALVIREN.KUGI2015.Service
 
         #endregion
 
-        #region #3 Validation
+        #region Validation
 
         /// <summary>
         /// Approval sets only ProposalStatus to 512 and leaves every other field and ProposalDate
@@ -179,7 +179,7 @@ namespace JALVIREN.KUGI2015.Service
                 {
                     try
                     {
-                        JALVIREN.KUGI2015.Domain.Mapping.TxSubCategory subCategory = scope.Session.CreateCriteria<TxSubCategory>()
+                        TxSubCategory subCategory = scope.Session.CreateCriteria<TxSubCategory>()
                             .Add(Restrictions.Eq("Id", subCategoryId))
                             .UniqueResult<TxSubCategory>();
                         if (subCategory == null)
@@ -209,7 +209,7 @@ namespace JALVIREN.KUGI2015.Service
 
         #region ProposalFeature (TxFeature)
 
-        #region #1 Retrieve
+        #region Retrieve
 
         /// <summary>
         /// Gate for the free-text search. Both field and value must be non-empty and the field must
@@ -225,64 +225,64 @@ namespace JALVIREN.KUGI2015.Service
 
         private StringBuilder ProposalFeatureRetrieveQuery(string featureId, string subCategoryId, string subCategoryCode, string searchField, string searchValue)
         {
-            StringBuilder sb = new StringBuilder();
-            StringBuilder sb2 = new StringBuilder();
-            sb.Append("select ");
-            sb.Append("a.feature_id as FeatureId, ");
-            sb.Append("a.category_id as CategoryId, ");
-            sb.Append("a.category_code as CategoryCode, ");
-            sb.Append("a.sub_category_id as SubCategoryId, ");
-            sb.Append("a.sub_category_code as SubCategoryCode, ");
-            sb.Append("d.name as Name, ");
-            sb.Append("a.typename as TypeName, ");
-            sb.Append("a.definition as Definition, ");
-            sb.Append("a.isabstract as IsAbstract, ");
-            sb.Append("a.aliases as Aliases, ");
-            sb.Append("a.defsrc_date as DefsrcDate, ");
-            sb.Append("a.defsrc_date_type as DefsrcDateType, ");
-            sb.Append("a.defsrc_edition as DefsrcEdition, ");
-            sb.Append("a.defsrc_organisation_name as DefsrcOrganisationName, ");
-            sb.Append("a.defsrc_role as DefsrcRole, ");
-            sb.Append("a.defsrc_other_citation_details as DefsrcOtherCitationDetails, ");
-            sb.Append("a.proposal_type as ProposalType, ");
+            StringBuilder query = new StringBuilder();
+            StringBuilder whereclause = new StringBuilder();
+            query.Append("select ");
+            query.Append("a.feature_id as FeatureId, ");
+            query.Append("a.category_id as CategoryId, ");
+            query.Append("a.category_code as CategoryCode, ");
+            query.Append("a.sub_category_id as SubCategoryId, ");
+            query.Append("a.sub_category_code as SubCategoryCode, ");
+            query.Append("d.name as Name, ");
+            query.Append("a.typename as TypeName, ");
+            query.Append("a.definition as Definition, ");
+            query.Append("a.isabstract as IsAbstract, ");
+            query.Append("a.aliases as Aliases, ");
+            query.Append("a.defsrc_date as DefsrcDate, ");
+            query.Append("a.defsrc_date_type as DefsrcDateType, ");
+            query.Append("a.defsrc_edition as DefsrcEdition, ");
+            query.Append("a.defsrc_organisation_name as DefsrcOrganisationName, ");
+            query.Append("a.defsrc_role as DefsrcRole, ");
+            query.Append("a.defsrc_other_citation_details as DefsrcOtherCitationDetails, ");
+            query.Append("a.proposal_type as ProposalType, ");
             // The codes are turned into text inside SQL: type 1 to 4 and status 1, 512 or 1024 get
             // a label, and any other code gives null. Status 512 is the value the two Validation
             // methods set.
-            sb.Append("case when a.proposal_type = 1 then cast('Referensi' as character varying(50)) ");
-            sb.Append("     when a.proposal_type = 2 then cast('Usulan Baru' as character varying(50)) ");
-            sb.Append("     when a.proposal_type = 3 then cast('Usulan Perubahan' as character varying(50)) ");
-            sb.Append("     when a.proposal_type = 4 then cast('Usulan Penghapusan' as character varying(50)) ");
-            sb.Append("     else cast(null as character varying(50)) ");
-            sb.Append("end ProposalTypeDescription, ");
-            sb.Append("a.proposal_status as ProposalStatus, ");
-            sb.Append("case when a.proposal_status = 1 then cast('Pendaftaran' as character varying(50)) ");
-            sb.Append("     when a.proposal_status = 512 then cast('Pengesahan' as character varying(50)) ");
-            sb.Append("     when a.proposal_status = 1024 then cast('Pembatalan' as character varying(50)) ");
-            sb.Append("     else cast(null as character varying(50)) ");
-            sb.Append("end ProposalStatusDescription, ");
-            sb.Append("a.proposal_date as ProposalDate, ");
-            sb.Append("a.id_user as IdUser, ");
-            sb.Append("e.fullname as UserFullname, ");
-            sb.Append("f.id_institution as IdInstitution, ");
-            sb.Append("f.name as InstitutionName, ");
-            sb.Append("e.other_institution as OtherInstitution ");
-            sb.Append("from ");
-            sb.Append("iso.tx_feature as a ");
+            query.Append("case when a.proposal_type = 1 then cast('Referensi' as character varying(50)) ");
+            query.Append("     when a.proposal_type = 2 then cast('Usulan Baru' as character varying(50)) ");
+            query.Append("     when a.proposal_type = 3 then cast('Usulan Perubahan' as character varying(50)) ");
+            query.Append("     when a.proposal_type = 4 then cast('Usulan Penghapusan' as character varying(50)) ");
+            query.Append("     else cast(null as character varying(50)) ");
+            query.Append("end ProposalTypeDescription, ");
+            query.Append("a.proposal_status as ProposalStatus, ");
+            query.Append("case when a.proposal_status = 1 then cast('Pendaftaran' as character varying(50)) ");
+            query.Append("     when a.proposal_status = 512 then cast('Pengesahan' as character varying(50)) ");
+            query.Append("     when a.proposal_status = 1024 then cast('Pembatalan' as character varying(50)) ");
+            query.Append("     else cast(null as character varying(50)) ");
+            query.Append("end ProposalStatusDescription, ");
+            query.Append("a.proposal_date as ProposalDate, ");
+            query.Append("a.id_user as IdUser, ");
+            query.Append("e.fullname as UserFullname, ");
+            query.Append("f.id_institution as IdInstitution, ");
+            query.Append("f.name as InstitutionName, ");
+            query.Append("e.other_institution as OtherInstitution ");
+            query.Append("from ");
+            query.Append("iso.tx_feature as a ");
             // Left joins keep a proposal even when its catalogue name, user or institution has no
             // matching row; those columns then come back null.
-            sb.Append("left join iso.fc_featurecatalogue as d ");
-            sb.Append("on a.name = d.name ");
-            sb.Append("left join iso.tm_user as e ");
-            sb.Append("on a.id_user = e.id_user ");
-            sb.Append("left join iso.tm_institution as f ");
-            sb.Append("on e.id_institution = f.id_institution ");
+            query.Append("left join iso.fc_featurecatalogue as d ");
+            query.Append("on a.name = d.name ");
+            query.Append("left join iso.tm_user as e ");
+            query.Append("on a.id_user = e.id_user ");
+            query.Append("left join iso.tm_institution as f ");
+            query.Append("on e.id_institution = f.id_institution ");
             if (IsValidSearch(searchField, searchValue))
             {
                 // searchField is spliced into the SQL text, not bound, so it must pass
                 // IsValidSearch first: a letter or underscore, then letters, digits, underscores
                 // or dots, e.g. "a.typename" or "e.fullname". Only searchValue travels as a
                 // parameter.
-                sb2.Append("where " + searchField + " like :searchValue ");
+                whereclause.Append("where " + searchField + " like :searchValue ");
             }
             else
             {
@@ -293,22 +293,22 @@ namespace JALVIREN.KUGI2015.Service
                 {
                     // These column names carry no alias. They resolve to a.* only while no joined
                     // table has a column with the same name.
-                    sb2.Append("where feature_id = :featureId ");
+                    whereclause.Append("where feature_id = :featureId ");
                 }
                 else if (subCategoryId != null && !subCategoryId.Equals(String.Empty))
                 {
-                    sb2.Append("where sub_category_id = :subCategoryId ");
+                    whereclause.Append("where sub_category_id = :subCategoryId ");
                 }
                 else if (subCategoryCode != null && !subCategoryCode.Equals(String.Empty))
                 {
-                    sb2.Append("where sub_category_code = :subCategoryCode ");
+                    whereclause.Append("where sub_category_code = :subCategoryCode ");
                 }
             }
-            sb.Append(sb2.ToString());
-            sb.Append("order by ");
-            sb.Append("a.proposal_date, ");
-            sb.Append("a.typename ");
-            return sb;
+            query.Append(whereclause.ToString());
+            query.Append("order by ");
+            query.Append("a.proposal_date, ");
+            query.Append("a.typename ");
+            return query;
         }
 
         private ISQLQuery ProposalFeatureRetrieveQueryParameters(ISQLQuery query, string featureId, string subCategoryId, string subCategoryCode, string searchField, string searchValue)
@@ -392,7 +392,7 @@ namespace JALVIREN.KUGI2015.Service
                 IList<ProposalFeatureModel> list = query
                     .SetResultTransformer(Transformers.AliasToBean<ProposalFeatureModel>())
                     .List<ProposalFeatureModel>();
-                return (list.Count);
+                return list.Count;
             }
         }
 
@@ -400,7 +400,7 @@ namespace JALVIREN.KUGI2015.Service
         {
             using (SessionScope scope = new SessionScope(FlushMode.Never))
             {
-                StringBuilder sb = ProposalFeatureRetrieveQuery(featureId, subCategoryId, subCategoryCode, searchField, searchValue);                
+                StringBuilder queryText = ProposalFeatureRetrieveQuery(featureId, subCategoryId, subCategoryCode, searchField, searchValue);
                 // Paging is applied only when both values are positive; zero or a negative value
                 // returns the whole filtered list. Pages start at 1, so page 3 of 20 rows gives
                 // "limit 20 offset 40".
@@ -410,23 +410,23 @@ namespace JALVIREN.KUGI2015.Service
                     // always ends with, so the paged rows follow proposal_date, then typename.
                     // Appending anything else after the builder's output would have to keep this
                     // order of clauses.
-                    sb.Append("limit " + recordPerPage + " offset " + ((currentPage - 1) * recordPerPage));
+                    queryText.Append("limit " + recordPerPage + " offset " + ((currentPage - 1) * recordPerPage));
                 }
 
-                ISQLQuery query = scope.Session.CreateSQLQuery(sb.ToString());
+                ISQLQuery query = scope.Session.CreateSQLQuery(queryText.ToString());
                 query = ProposalFeatureRetrieveQueryMapping(query);
                 query = ProposalFeatureRetrieveQueryParameters(query, featureId, subCategoryId, subCategoryCode, searchField, searchValue);
 
                 IList<ProposalFeatureModel> list = query
                     .SetResultTransformer(Transformers.AliasToBean<ProposalFeatureModel>())
                     .List<ProposalFeatureModel>();
-                return (list);
+                return list;
             }
         }
 
         #endregion
 
-        #region #2 Create
+        #region Create
 
         public string ProposalFeatureCreate(
             string categoryId, 
@@ -470,7 +470,7 @@ namespace JALVIREN.KUGI2015.Service
                             return "Data already exists";
                         }
 
-                        JALVIREN.KUGI2015.Domain.Mapping.TxFeature feature = new JALVIREN.KUGI2015.Domain.Mapping.TxFeature();
+                        TxFeature feature = new TxFeature();
                         // A new GUID string becomes the key, so the id never comes from the
                         // caller.
                         feature.Id = Guid.NewGuid().ToString();
@@ -499,7 +499,7 @@ namespace JALVIREN.KUGI2015.Service
                         // On a new object it stays at the default of TxFeature.
                         if (categoryId != null && !categoryId.Equals(String.Empty))
                         {
-                            JALVIREN.KUGI2015.Domain.Mapping.TxCategory category = scope.Session.CreateCriteria<TxCategory>()
+                            TxCategory category = scope.Session.CreateCriteria<TxCategory>()
                                 .Add(Restrictions.Eq("Id", categoryId))
                                 .UniqueResult<TxCategory>();
                             if (category != null)
@@ -510,7 +510,7 @@ namespace JALVIREN.KUGI2015.Service
 
                         if (categoryCode != null && !categoryCode.Equals(String.Empty))
                         {
-                            JALVIREN.KUGI2015.Domain.Mapping.FcFeatureType category = scope.Session.CreateCriteria<FcFeatureType>()
+                            FcFeatureType category = scope.Session.CreateCriteria<FcFeatureType>()
                                 .Add(Restrictions.Eq("Id", categoryCode))
                                 .UniqueResult<FcFeatureType>();
                             if (category != null)
@@ -521,7 +521,7 @@ namespace JALVIREN.KUGI2015.Service
 
                         if (subCategoryId != null && !subCategoryId.Equals(String.Empty))
                         {
-                            JALVIREN.KUGI2015.Domain.Mapping.TxSubCategory subCategory = scope.Session.CreateCriteria<TxSubCategory>()
+                            TxSubCategory subCategory = scope.Session.CreateCriteria<TxSubCategory>()
                                 .Add(Restrictions.Eq("Id", subCategoryId))
                                 .UniqueResult<TxSubCategory>();
                             if (subCategory != null)
@@ -532,7 +532,7 @@ namespace JALVIREN.KUGI2015.Service
 
                         if (subCategoryCode != null && !subCategoryCode.Equals(String.Empty))
                         {
-                            JALVIREN.KUGI2015.Domain.Mapping.FcFeatureType subCategory = scope.Session.CreateCriteria<FcFeatureType>()
+                            FcFeatureType subCategory = scope.Session.CreateCriteria<FcFeatureType>()
                                 .Add(Restrictions.Eq("Id", subCategoryCode))
                                 .UniqueResult<FcFeatureType>();
                             if (subCategory != null)
@@ -556,7 +556,7 @@ namespace JALVIREN.KUGI2015.Service
 
         #endregion
 
-        #region #3 Update
+        #region Update
 
         /// <summary>
         /// Unlike the subcategory update, this one clears only the subcategory links before setting
@@ -592,7 +592,7 @@ namespace JALVIREN.KUGI2015.Service
                 {
                     try
                     {
-                        JALVIREN.KUGI2015.Domain.Mapping.TxFeature feature = scope.Session.CreateCriteria<TxFeature>()
+                        TxFeature feature = scope.Session.CreateCriteria<TxFeature>()
                             .Add(Restrictions.Eq("Id", featureId))
                             .UniqueResult<TxFeature>();
                         if (feature == null)
@@ -625,7 +625,7 @@ namespace JALVIREN.KUGI2015.Service
 
                         if (categoryId != null && !categoryId.Equals(String.Empty))
                         {
-                            JALVIREN.KUGI2015.Domain.Mapping.TxCategory category = scope.Session.CreateCriteria<TxCategory>()
+                            TxCategory category = scope.Session.CreateCriteria<TxCategory>()
                                 .Add(Restrictions.Eq("Id", categoryId))
                                 .UniqueResult<TxCategory>();
                             if (category != null)
@@ -636,7 +636,7 @@ namespace JALVIREN.KUGI2015.Service
 
                         if (categoryCode != null && !categoryCode.Equals(String.Empty))
                         {
-                            JALVIREN.KUGI2015.Domain.Mapping.FcFeatureType category = scope.Session.CreateCriteria<FcFeatureType>()
+                            FcFeatureType category = scope.Session.CreateCriteria<FcFeatureType>()
                                 .Add(Restrictions.Eq("Id", categoryCode))
                                 .UniqueResult<FcFeatureType>();
                             if (category != null)
@@ -647,7 +647,7 @@ namespace JALVIREN.KUGI2015.Service
 
                         if (subCategoryId != null && !subCategoryId.Equals(String.Empty))
                         {
-                            JALVIREN.KUGI2015.Domain.Mapping.TxSubCategory subCategory = scope.Session.CreateCriteria<TxSubCategory>()
+                            TxSubCategory subCategory = scope.Session.CreateCriteria<TxSubCategory>()
                                 .Add(Restrictions.Eq("Id", subCategoryId))
                                 .UniqueResult<TxSubCategory>();
                             if (subCategory != null)
@@ -658,7 +658,7 @@ namespace JALVIREN.KUGI2015.Service
 
                         if (subCategoryCode != null && !subCategoryCode.Equals(String.Empty))
                         {
-                            JALVIREN.KUGI2015.Domain.Mapping.FcFeatureType subCategory = scope.Session.CreateCriteria<FcFeatureType>()
+                            FcFeatureType subCategory = scope.Session.CreateCriteria<FcFeatureType>()
                                 .Add(Restrictions.Eq("Id", subCategoryCode))
                                 .UniqueResult<FcFeatureType>();
                             if (subCategory != null)
@@ -682,7 +682,7 @@ namespace JALVIREN.KUGI2015.Service
 
         #endregion
 
-        #region #4 Delete
+        #region Delete
 
         public string ProposalFeatureDelete(string featureId)
         {
@@ -693,7 +693,7 @@ namespace JALVIREN.KUGI2015.Service
                 {
                     try
                     {
-                        JALVIREN.KUGI2015.Domain.Mapping.TxFeature feature = scope.Session.CreateCriteria<TxFeature>()
+                        TxFeature feature = scope.Session.CreateCriteria<TxFeature>()
                             .Add(Restrictions.Eq("Id", featureId))
                             .UniqueResult<TxFeature>();
                         if (feature == null)
@@ -717,7 +717,7 @@ namespace JALVIREN.KUGI2015.Service
 
         #endregion
 
-        #region #5 Validation
+        #region Validation
 
         /// <summary>
         /// Approval sets status 512, which the retrieve query labels "Pengesahan". No other field
@@ -732,7 +732,7 @@ namespace JALVIREN.KUGI2015.Service
                 {
                     try
                     {
-                        JALVIREN.KUGI2015.Domain.Mapping.TxFeature feature = scope.Session.CreateCriteria<TxFeature>()
+                        TxFeature feature = scope.Session.CreateCriteria<TxFeature>()
                             .Add(Restrictions.Eq("Id", featureId))
                             .UniqueResult<TxFeature>();
                         if (feature == null)
