@@ -64,12 +64,12 @@ namespace JALVIREN.KUGI2015.Service
                     attr.Definition = data.Id.PropertyType.Definition;
                     attr.Cardinality = data.Id.PropertyType.Cardinality;
 
-                    var ss = session.CreateCriteria<Domain.Mapping.FcFeatureAttribute>().Add(NHibernate.Criterion.Restrictions.Eq("Id", data.Id.PropertyType.Id)).UniqueResult<Domain.Mapping.FcFeatureAttribute>();
-                    if (ss != null)
+                    var featureAttribute = session.CreateCriteria<Domain.Mapping.FcFeatureAttribute>().Add(NHibernate.Criterion.Restrictions.Eq("Id", data.Id.PropertyType.Id)).UniqueResult<Domain.Mapping.FcFeatureAttribute>();
+                    if (featureAttribute != null)
                     {
-                        attr.Code = ss.Code;
-                        attr.ValueMeasurementUnit = ss.ValueMeasurementUnit;
-                        attr.ValueType = ss.ValueType;
+                        attr.Code = featureAttribute.Code;
+                        attr.ValueMeasurementUnit = featureAttribute.ValueMeasurementUnit;
+                        attr.ValueType = featureAttribute.ValueType;
                     }
                     
                     if (data.Id.PropertyType.DefinitionReference != null)
@@ -89,20 +89,20 @@ namespace JALVIREN.KUGI2015.Service
                     attr.SubCategoryCode = FeatureParentCode(session, attr.FeatureCode);
                     attr.CategoryCode = FeatureParentCode(session, attr.SubCategoryCode);
 
-                    var listedValue = ListedValueRetrieve(data.Id.PropertyType.Id);
-                    if (listedValue != null && listedValue.Count > 0)
+                    var retrievedListedValues = ListedValueRetrieve(data.Id.PropertyType.Id);
+                    if (retrievedListedValues != null && retrievedListedValues.Count > 0)
                     {
                         var listedValues = new List<Model.Mapping.ListedValueModel>();
 
-                        foreach (var listValue in listedValue)
+                        foreach (var retrievedListedValue in retrievedListedValues)
                         {
-                            Model.Mapping.ListedValueModel listedValue2 = new Model.Mapping.ListedValueModel();
-                            listedValue2.Code = listValue.Code;
-                            listedValue2.CodeDetail = listValue.CodeDetail;
-                            listedValue2.Label = listValue.Label;
-                            listedValue2.Definition = listValue.Definition;
+                            Model.Mapping.ListedValueModel listedValue = new Model.Mapping.ListedValueModel();
+                            listedValue.Code = retrievedListedValue.Code;
+                            listedValue.CodeDetail = retrievedListedValue.CodeDetail;
+                            listedValue.Label = retrievedListedValue.Label;
+                            listedValue.Definition = retrievedListedValue.Definition;
 
-                            listedValues.Add(listedValue2);
+                            listedValues.Add(listedValue);
                         }
                         attr.ListedValues = listedValues;
                     }
@@ -195,48 +195,48 @@ namespace JALVIREN.KUGI2015.Service
 
                         kodes.Add(kodeModel);
 
-                        var treeChildFirs = session.CreateCriteria<Domain.Mapping.FcInheritanceRelation>()
+                        var subCategoryRelations = session.CreateCriteria<Domain.Mapping.FcInheritanceRelation>()
                             .Add(NHibernate.Criterion.Restrictions.Eq("FeatureTypeParent.Id", treeParent.Id))
                             .List<Domain.Mapping.FcInheritanceRelation>();
 
-                        if (treeChildFirs != null && treeChildFirs.Count > 0)
+                        if (subCategoryRelations != null && subCategoryRelations.Count > 0)
                         {
                             var kodeAnak = 0;
 
-                            foreach (var treeChilFir in treeChildFirs)
+                            foreach (var subCategoryRelation in subCategoryRelations)
                             {
                                 kodeAnak = kodeAnak + 1;
 
-                                var kodeModel2 = new Model.Mapping.KugiTreeModel();
-                                kodeModel2.Kode = kodeInduk.ToString() + "-" + kodeAnak.ToString();
-                                kodeModel2.Nama = treeChilFir.FeatureTypeChild.TypeName;
-                                kodeModel2.LinkUrl = "kugi/subkategori_detail?SubCategoryCode=" + treeChilFir.FeatureTypeChild.Id;
-                                kodeModel2.Id = treeChilFir.FeatureTypeChild.Id;
+                                var kodeModelAnak = new Model.Mapping.KugiTreeModel();
+                                kodeModelAnak.Kode = kodeInduk.ToString() + "-" + kodeAnak.ToString();
+                                kodeModelAnak.Nama = subCategoryRelation.FeatureTypeChild.TypeName;
+                                kodeModelAnak.LinkUrl = "kugi/subkategori_detail?SubCategoryCode=" + subCategoryRelation.FeatureTypeChild.Id;
+                                kodeModelAnak.Id = subCategoryRelation.FeatureTypeChild.Id;
 
-                                kodes.Add(kodeModel2);
+                                kodes.Add(kodeModelAnak);
 
-                                var treeChildSecs = session.CreateCriteria<Domain.Mapping.FcInheritanceRelation>()
+                                var featureRelations = session.CreateCriteria<Domain.Mapping.FcInheritanceRelation>()
                                     .Add(NHibernate.Criterion.Expression.Sql("length(trim(this_.fc__code)) > 2"))
                                     .AddOrder(NHibernate.Criterion.Order.Asc("FeatureTypeParent.Id"))
                                     .AddOrder(NHibernate.Criterion.Order.Asc("FeatureTypeChild.Id"))
-                                    .Add(NHibernate.Criterion.Restrictions.Eq("FeatureTypeParent.Id", treeChilFir.FeatureTypeChild.Id))
+                                    .Add(NHibernate.Criterion.Restrictions.Eq("FeatureTypeParent.Id", subCategoryRelation.FeatureTypeChild.Id))
                                     .List<Domain.Mapping.FcInheritanceRelation>();
 
-                                if (treeChildSecs != null && treeChildSecs.Count > 0)
+                                if (featureRelations != null && featureRelations.Count > 0)
                                 {
                                     var kodeCucu = 0;
 
-                                    foreach (var treeChildSec in treeChildSecs)
+                                    foreach (var featureRelation in featureRelations)
                                     {
                                         kodeCucu = kodeCucu + 1;
 
-                                        var kodeModel3 = new Model.Mapping.KugiTreeModel();
-                                        kodeModel3.Kode = kodeInduk.ToString() + "-" + kodeAnak.ToString() + "-" + kodeCucu.ToString();
-                                        kodeModel3.Nama = treeChildSec.FeatureTypeChild.TypeName;
-                                        kodeModel3.LinkUrl = "kugi/unsur_detail?FeatureCode=" + treeChildSec.FeatureTypeChild.Id;
-                                        kodeModel3.Id = treeChildSec.FeatureTypeChild.Id;
+                                        var kodeModelCucu = new Model.Mapping.KugiTreeModel();
+                                        kodeModelCucu.Kode = kodeInduk.ToString() + "-" + kodeAnak.ToString() + "-" + kodeCucu.ToString();
+                                        kodeModelCucu.Nama = featureRelation.FeatureTypeChild.TypeName;
+                                        kodeModelCucu.LinkUrl = "kugi/unsur_detail?FeatureCode=" + featureRelation.FeatureTypeChild.Id;
+                                        kodeModelCucu.Id = featureRelation.FeatureTypeChild.Id;
 
-                                        kodes.Add(kodeModel3);
+                                        kodes.Add(kodeModelCucu);
                                     }
                                 }
                             }
