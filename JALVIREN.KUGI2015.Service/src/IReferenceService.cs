@@ -46,8 +46,8 @@ namespace JALVIREN.KUGI2015.Service
         //Kugi Search
         int KugiSearchRetrieveRecordCount(string searchValue);
         /// <summary>
-        /// Unlike its count method, this takes a searchType. The count therefore cannot reflect the
-        /// search type, and paging totals may differ from the rows returned.
+        /// Unlike its count method, this takes a searchType, which KugiSearchRetrieveRecordCount
+        /// cannot reflect. A zero page and page size return every row of the type, for a total.
         /// </summary>
         IList<SearchResultModel> KugiSearchRetrieve(int searchType, string searchValue, int currentPage, int recordPerPage);
         //Feature Catalogue

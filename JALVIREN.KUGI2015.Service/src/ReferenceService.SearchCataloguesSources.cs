@@ -294,35 +294,35 @@ namespace JALVIREN.KUGI2015.Service
                     {
                         // UniqueResult throws when more than one row matches, and the catch turns
                         // that into the returned message.
-                        var feature = NHibernate.Criterion.DetachedCriteria.For<FcFeatureCatalogue>()
+                        var featureCatalogue = NHibernate.Criterion.DetachedCriteria.For<FcFeatureCatalogue>()
                         .Add(NHibernate.Criterion.Restrictions.Eq("Id", id))
                         .GetExecutableCriteria(session)
                         .UniqueResult<FcFeatureCatalogue>();
 
                         // The lookup by Id ensures an existing record is never overwritten through
                         // create.
-                        if (feature == null)
+                        if (featureCatalogue == null)
                         {
-                            feature = new FcFeatureCatalogue();
-                            feature.Id = id;
-                            feature.Scope = scope;
-                            feature.FieldApplication = fieldApplication;
-                            feature.VersionNumber = versionNumber;
-                            feature.VersionDate = versionDate;
-                            feature.IndividualName = individualName;
-                            feature.OrganisationName = organisationName;
-                            feature.PhoneVoice = phoneVoice;
-                            feature.PhoneFacsimile = phoneFacsimile;
-                            feature.DeliveryPoint = deliveryPoint;
-                            feature.City = city;
-                            feature.AdministrativeArea = administrativeArea;
-                            feature.PostalCode = postalCode;
-                            feature.Country = country;
-                            feature.ElectronicMailAddress = electronicMailAddress;
-                            feature.Role = role;
-                            feature.FunctionalLanguage = functionalLanguage;
+                            featureCatalogue = new FcFeatureCatalogue();
+                            featureCatalogue.Id = id;
+                            featureCatalogue.Scope = scope;
+                            featureCatalogue.FieldApplication = fieldApplication;
+                            featureCatalogue.VersionNumber = versionNumber;
+                            featureCatalogue.VersionDate = versionDate;
+                            featureCatalogue.IndividualName = individualName;
+                            featureCatalogue.OrganisationName = organisationName;
+                            featureCatalogue.PhoneVoice = phoneVoice;
+                            featureCatalogue.PhoneFacsimile = phoneFacsimile;
+                            featureCatalogue.DeliveryPoint = deliveryPoint;
+                            featureCatalogue.City = city;
+                            featureCatalogue.AdministrativeArea = administrativeArea;
+                            featureCatalogue.PostalCode = postalCode;
+                            featureCatalogue.Country = country;
+                            featureCatalogue.ElectronicMailAddress = electronicMailAddress;
+                            featureCatalogue.Role = role;
+                            featureCatalogue.FunctionalLanguage = functionalLanguage;
 
-                            session.Save(feature);
+                            session.Save(featureCatalogue);
                             transaction.Commit();
 
                             return string.Empty;
@@ -353,33 +353,33 @@ namespace JALVIREN.KUGI2015.Service
                 {
                     try
                     {
-                        var feature = NHibernate.Criterion.DetachedCriteria.For<FcFeatureCatalogue>()
+                        var featureCatalogue = NHibernate.Criterion.DetachedCriteria.For<FcFeatureCatalogue>()
                         .Add(NHibernate.Criterion.Restrictions.Eq("Id", id))
                         .GetExecutableCriteria(session)
                         .UniqueResult<FcFeatureCatalogue>();
 
-                        if (feature != null)
+                        if (featureCatalogue != null)
                         {
-                            feature.Scope = scope;
-                            feature.FieldApplication = fieldApplication;
-                            feature.VersionNumber = versionNumber;
-                            feature.VersionDate = versionDate;
-                            feature.IndividualName = individualName;
-                            feature.OrganisationName = organisationName;
-                            feature.PhoneVoice = phoneVoice;
-                            feature.PhoneFacsimile = phoneFacsimile;
-                            feature.DeliveryPoint = deliveryPoint;
-                            feature.City = city;
-                            feature.AdministrativeArea = administrativeArea;
-                            feature.PostalCode = postalCode;
-                            feature.Country = country;
-                            feature.ElectronicMailAddress = electronicMailAddress;
-                            feature.Role = role;
-                            feature.FunctionalLanguage = functionalLanguage;
+                            featureCatalogue.Scope = scope;
+                            featureCatalogue.FieldApplication = fieldApplication;
+                            featureCatalogue.VersionNumber = versionNumber;
+                            featureCatalogue.VersionDate = versionDate;
+                            featureCatalogue.IndividualName = individualName;
+                            featureCatalogue.OrganisationName = organisationName;
+                            featureCatalogue.PhoneVoice = phoneVoice;
+                            featureCatalogue.PhoneFacsimile = phoneFacsimile;
+                            featureCatalogue.DeliveryPoint = deliveryPoint;
+                            featureCatalogue.City = city;
+                            featureCatalogue.AdministrativeArea = administrativeArea;
+                            featureCatalogue.PostalCode = postalCode;
+                            featureCatalogue.Country = country;
+                            featureCatalogue.ElectronicMailAddress = electronicMailAddress;
+                            featureCatalogue.Role = role;
+                            featureCatalogue.FunctionalLanguage = functionalLanguage;
 
                             // The entity was loaded in this session, so the changes are written
                             // when the transaction commits.
-                            session.SaveOrUpdate(feature);
+                            session.SaveOrUpdate(featureCatalogue);
                             transaction.Commit();
 
                             return string.Empty;
@@ -414,14 +414,14 @@ namespace JALVIREN.KUGI2015.Service
                 {
                     try
                     {
-                        var feature = NHibernate.Criterion.DetachedCriteria.For<FcFeatureCatalogue>()
+                        var featureCatalogue = NHibernate.Criterion.DetachedCriteria.For<FcFeatureCatalogue>()
                         .Add(NHibernate.Criterion.Restrictions.Eq("Id", id))
                         .GetExecutableCriteria(session)
                         .UniqueResult<FcFeatureCatalogue>();
 
-                        if (feature != null)
+                        if (featureCatalogue != null)
                         {
-                            session.Delete(feature);
+                            session.Delete(featureCatalogue);
 
                             transaction.Commit();
                             return string.Empty;
@@ -700,13 +700,13 @@ namespace JALVIREN.KUGI2015.Service
         /// </summary>
         private string FeatureParentCode(ISession session, string featureChildCode)
         {
-            var identity = session.CreateCriteria<FcInheritanceRelation>()
+            var relation = session.CreateCriteria<FcInheritanceRelation>()
                 .Add(NHibernate.Criterion.Restrictions.Eq("FeatureTypeChild.Id", featureChildCode))
                 .UniqueResult<FcInheritanceRelation>();
 
-            if (identity != null)
+            if (relation != null)
             {
-                return identity.FeatureTypeParent.Id;
+                return relation.FeatureTypeParent.Id;
             }
             else
             {
