@@ -189,9 +189,7 @@ namespace JALVIREN.KUGI2015.Service
         {
             using (SessionScope sessionscope = new SessionScope(FlushMode.Never))
             {
-                StringBuilder query = new StringBuilder();
-
-                query = this.ProposalCategoryRetrieveQuery(categoryId, searchField, searchValue);
+                StringBuilder query = this.ProposalCategoryRetrieveQuery(categoryId, searchField, searchValue);
 
                 // This runs after ProposalCategoryRetrieveQuery has already added the order by
                 // clause, which keeps the paging stable across calls.
@@ -200,7 +198,7 @@ namespace JALVIREN.KUGI2015.Service
                     // Pages are 1-based. For currentPage 3 and recordPerPage 20, this gives "limit
                     // 20 offset 40". When either value is zero or negative, no limit is added and
                     // every matching row is returned.
-                    query.Append("limit " + recordPerPage + " offset " + ((currentPage - 1) * recordPerPage) + "");
+                    query.Append("limit " + recordPerPage + " offset " + ((currentPage - 1) * recordPerPage));
                 }
 
                 ISQLQuery sqlquery = sessionscope.Session.CreateSQLQuery(query.ToString());
@@ -612,15 +610,13 @@ namespace JALVIREN.KUGI2015.Service
         {
             using (SessionScope sessionscope = new SessionScope(FlushMode.Never))
             {
-                StringBuilder query = new StringBuilder();
-
-                query = this.ProposalSubCategoryRetrieveQuery(subCategoryId, categoryId, categoryCode, searchField, searchValue);
+                StringBuilder query = this.ProposalSubCategoryRetrieveQuery(subCategoryId, categoryId, categoryCode, searchField, searchValue);
 
                 if (currentPage > 0 && recordPerPage > 0)
                 {
                     // Same 1-based paging as for categories. For example, page 2 with 10 records
                     // per page gives "limit 10 offset 10".
-                    query.Append("limit " + recordPerPage + " offset " + ((currentPage - 1) * recordPerPage) + "");
+                    query.Append("limit " + recordPerPage + " offset " + ((currentPage - 1) * recordPerPage));
                 }
 
                 ISQLQuery sqlquery = sessionscope.Session.CreateSQLQuery(query.ToString());
