@@ -1,4 +1,4 @@
-#region Using System;
+#region Usings
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -211,9 +211,9 @@ namespace JALVIREN.KUGI2015.Service
             , string searchValue
         )
         {
-            using (SessionScope session = new SessionScope())
+            using (SessionScope scope = new SessionScope())
             {
-                ISQLQuery query = session.Session.CreateSQLQuery(ProposalAttributeRetrieveQuery(attributeId, featureId, featureCode, searchField, searchValue).ToString());
+                ISQLQuery query = scope.Session.CreateSQLQuery(ProposalAttributeRetrieveQuery(attributeId, featureId, featureCode, searchField, searchValue).ToString());
                 query = ProposalAttributeRetrieveQueryMapping(query);
                 var result = query.SetResultTransformer(Transformers.AliasToBean<ProposalAttributeModel>()).List<ProposalAttributeModel>();
                 return result.Count;
@@ -235,7 +235,7 @@ namespace JALVIREN.KUGI2015.Service
             , int recordPerPage
         )
         {
-            using (SessionScope session = new SessionScope())
+            using (SessionScope scope = new SessionScope())
             {
                 var sqlQuery = ProposalAttributeRetrieveQuery(attributeId, featureId, featureCode, searchField, searchValue);
 
@@ -250,7 +250,7 @@ namespace JALVIREN.KUGI2015.Service
                     sqlQuery.Append("limit " + recordPerPage + " offset " + ((currentPage - 1) * recordPerPage));
                 }
 
-                var query = session.Session.CreateSQLQuery(sqlQuery.ToString());
+                var query = scope.Session.CreateSQLQuery(sqlQuery.ToString());
                 query = ProposalAttributeRetrieveQueryMapping(query);
                 var result = query.SetResultTransformer(Transformers.AliasToBean<ProposalAttributeModel>()).List<ProposalAttributeModel>();
                 return result;
@@ -289,16 +289,16 @@ namespace JALVIREN.KUGI2015.Service
         {
             // FlushMode.Commit means nothing is written until transaction.Commit, so an exception
             // before that point leaves the database unchanged.
-            using (SessionScope session = new SessionScope(NHibernate.FlushMode.Commit))
+            using (SessionScope scope = new SessionScope(NHibernate.FlushMode.Commit))
             {
-                ISession _session = session.Session;
+                ISession session = scope.Session;
 
-                ITransaction transaction = _session.BeginTransaction();
+                ITransaction transaction = session.BeginTransaction();
 
                 try
                 {
                     // Cek duplikasi
-                    IList<TxAttribute> _duplicateData = session.Session
+                    IList<TxAttribute> duplicateData = scope.Session
                         .CreateCriteria<TxAttribute>()
                         .Add(Restrictions.Eq("Code", code))
                         .Add(Restrictions.Eq("FeatureId", featureId))
@@ -309,8 +309,8 @@ namespace JALVIREN.KUGI2015.Service
                     // The duplicate test matches on the code, the feature, ProposalType and
                     // ProposalStatus. An existing row with all of these blocks the insert. The
                     // open transaction is not committed and is disposed in finally.
-                    if (_duplicateData != null
-                        && _duplicateData.Count > 0)
+                    if (duplicateData != null
+                        && duplicateData.Count > 0)
                     {
                         return "Data already exists";
                     }
@@ -347,7 +347,7 @@ namespace JALVIREN.KUGI2015.Service
                     if (categoryId != null
                         && categoryId != string.Empty)
                     {
-                        TxCategory category = session.Session
+                        TxCategory category = scope.Session
                             .CreateCriteria<TxCategory>()
                             .Add(Restrictions.Eq("Id", categoryId))
                             .UniqueResult<TxCategory>();
@@ -361,7 +361,7 @@ namespace JALVIREN.KUGI2015.Service
                     if (categoryCode != null
                         && categoryCode != string.Empty)
                     {
-                        FcFeatureType featureType = session.Session
+                        FcFeatureType featureType = scope.Session
                             .CreateCriteria<FcFeatureType>()
                             .Add(Restrictions.Eq("Id", categoryCode))
                             .UniqueResult<FcFeatureType>();
@@ -373,7 +373,7 @@ namespace JALVIREN.KUGI2015.Service
                     if (subCategoryId != null
                         && subCategoryId != string.Empty)
                     {
-                        TxSubCategory subCategory = session.Session
+                        TxSubCategory subCategory = scope.Session
                             .CreateCriteria<TxSubCategory>()
                             .Add(Restrictions.Eq("Id", subCategoryId))
                             .UniqueResult<TxSubCategory>();
@@ -385,7 +385,7 @@ namespace JALVIREN.KUGI2015.Service
                     if (subCategoryCode != null
                         && subCategoryCode != string.Empty)
                     {
-                        FcFeatureType featureType = session.Session
+                        FcFeatureType featureType = scope.Session
                             .CreateCriteria<FcFeatureType>()
                             .Add(Restrictions.Eq("Id", subCategoryCode))
                             .UniqueResult<FcFeatureType>();
@@ -397,7 +397,7 @@ namespace JALVIREN.KUGI2015.Service
                     if (featureId != null
                         && featureId != string.Empty)
                     {
-                        TxFeature feature = session.Session
+                        TxFeature feature = scope.Session
                             .CreateCriteria<TxFeature>()
                             .Add(Restrictions.Eq("Id", featureId))
                             .UniqueResult<TxFeature>();
@@ -409,7 +409,7 @@ namespace JALVIREN.KUGI2015.Service
                     if (featureCode != null
                         && featureCode != string.Empty)
                     {
-                        FcFeatureType featureType = session.Session
+                        FcFeatureType featureType = scope.Session
                             .CreateCriteria<FcFeatureType>()
                             .Add(Restrictions.Eq("Id", featureCode))
                             .UniqueResult<FcFeatureType>();
@@ -419,7 +419,7 @@ namespace JALVIREN.KUGI2015.Service
                         }
                     }
 
-                    _session.Save(attribute);
+                    session.Save(attribute);
 
                     // Commit writes the insert. Only after this succeeds is the empty success
                     // string returned.
@@ -476,15 +476,15 @@ namespace JALVIREN.KUGI2015.Service
             , string idUser
         )
         {
-            using (SessionScope session = new SessionScope(NHibernate.FlushMode.Commit))
+            using (SessionScope scope = new SessionScope(NHibernate.FlushMode.Commit))
             {
-                ISession _session = session.Session;
+                ISession session = scope.Session;
 
-                ITransaction transaction = _session.BeginTransaction();
+                ITransaction transaction = session.BeginTransaction();
 
                 try
                 {
-                    TxAttribute attribute = session.Session
+                    TxAttribute attribute = scope.Session
                         .CreateCriteria<TxAttribute>()
                         .Add(Restrictions.Eq("Id", attributeId))
                         .UniqueResult<TxAttribute>();
@@ -523,7 +523,7 @@ namespace JALVIREN.KUGI2015.Service
                     if (categoryId != null
                         && categoryId != string.Empty)
                     {
-                        TxCategory category = session.Session
+                        TxCategory category = scope.Session
                             .CreateCriteria<TxCategory>()
                             .Add(Restrictions.Eq("Id", categoryId))
                             .UniqueResult<TxCategory>();
@@ -535,7 +535,7 @@ namespace JALVIREN.KUGI2015.Service
                     if (categoryCode != null
                         && categoryCode != string.Empty)
                     {
-                        FcFeatureType featureType = session.Session
+                        FcFeatureType featureType = scope.Session
                             .CreateCriteria<FcFeatureType>()
                             .Add(Restrictions.Eq("Id", categoryCode))
                             .UniqueResult<FcFeatureType>();
@@ -547,7 +547,7 @@ namespace JALVIREN.KUGI2015.Service
                     if (subCategoryId != null
                         && subCategoryId != string.Empty)
                     {
-                        TxSubCategory subCategory = session.Session
+                        TxSubCategory subCategory = scope.Session
                             .CreateCriteria<TxSubCategory>()
                             .Add(Restrictions.Eq("Id", subCategoryId))
                             .UniqueResult<TxSubCategory>();
@@ -559,7 +559,7 @@ namespace JALVIREN.KUGI2015.Service
                     if (subCategoryCode != null
                         && subCategoryCode != string.Empty)
                     {
-                        FcFeatureType featureType = session.Session
+                        FcFeatureType featureType = scope.Session
                             .CreateCriteria<FcFeatureType>()
                             .Add(Restrictions.Eq("Id", subCategoryCode))
                             .UniqueResult<FcFeatureType>();
@@ -571,7 +571,7 @@ namespace JALVIREN.KUGI2015.Service
                     if (featureId != null
                         && featureId != string.Empty)
                     {
-                        TxFeature feature = session.Session
+                        TxFeature feature = scope.Session
                             .CreateCriteria<TxFeature>()
                             .Add(Restrictions.Eq("Id", featureId))
                             .UniqueResult<TxFeature>();
@@ -583,7 +583,7 @@ namespace JALVIREN.KUGI2015.Service
                     if (featureCode != null
                         && featureCode != string.Empty)
                     {
-                        FcFeatureType featureType = session.Session
+                        FcFeatureType featureType = scope.Session
                             .CreateCriteria<FcFeatureType>()
                             .Add(Restrictions.Eq("Id", featureCode))
                             .UniqueResult<FcFeatureType>();
@@ -595,7 +595,7 @@ namespace JALVIREN.KUGI2015.Service
 
                     // The entity is already attached to this session, so the changes are flushed
                     // at commit in any case.
-                    _session.SaveOrUpdate(attribute);
+                    session.SaveOrUpdate(attribute);
 
                     transaction.Commit();
 
@@ -626,15 +626,15 @@ namespace JALVIREN.KUGI2015.Service
             string attributeId
         )
         {
-            using (SessionScope session = new SessionScope(NHibernate.FlushMode.Commit))
+            using (SessionScope scope = new SessionScope(NHibernate.FlushMode.Commit))
             {
-                ISession _session = session.Session;
+                ISession session = scope.Session;
 
-                ITransaction transaction = _session.BeginTransaction();
+                ITransaction transaction = session.BeginTransaction();
 
                 try
                 {
-                    TxAttribute attribute = session.Session
+                    TxAttribute attribute = scope.Session
                         .CreateCriteria<TxAttribute>()
                         .Add(Restrictions.Eq("Id", attributeId))
                         .UniqueResult<TxAttribute>();
@@ -645,7 +645,7 @@ namespace JALVIREN.KUGI2015.Service
                     }
 
                     // The delete is issued at commit, under FlushMode.Commit.
-                    _session.Delete(attribute);
+                    session.Delete(attribute);
 
                     transaction.Commit();
 
@@ -676,15 +676,15 @@ namespace JALVIREN.KUGI2015.Service
             string attributeId
         )
         {
-            using (SessionScope session = new SessionScope(NHibernate.FlushMode.Commit))
+            using (SessionScope scope = new SessionScope(NHibernate.FlushMode.Commit))
             {
-                ISession _session = session.Session;
+                ISession session = scope.Session;
 
-                ITransaction transaction = _session.BeginTransaction();
+                ITransaction transaction = session.BeginTransaction();
 
                 try
                 {
-                    TxAttribute attribute = session.Session
+                    TxAttribute attribute = scope.Session
                         .CreateCriteria<TxAttribute>()
                         .Add(Restrictions.Eq("Id", attributeId))
                         .UniqueResult<TxAttribute>();
@@ -697,7 +697,7 @@ namespace JALVIREN.KUGI2015.Service
                     // The same status code shows as 'Pengesahan' in the list queries.
                     attribute.ProposalStatus = 512;
 
-                    _session.SaveOrUpdate(attribute);
+                    session.SaveOrUpdate(attribute);
 
                     transaction.Commit();
 
