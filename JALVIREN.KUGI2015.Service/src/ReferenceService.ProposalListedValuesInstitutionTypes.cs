@@ -101,7 +101,7 @@ namespace JALVIREN.KUGI2015.Service
 
                         if (listListedValue != null && listListedValue.Count > 0)
                         {
-                            return ("Data already exists");
+                            return "Data already exists";
                         }
 
                         TxListedValue listedValue = new TxListedValue();
@@ -250,7 +250,7 @@ namespace JALVIREN.KUGI2015.Service
                         {
                             transaction.Rollback();
 
-                            return ("Data not found");
+                            return "Data not found";
                         }
 
                         listedValue.AttributeId = null;
@@ -397,7 +397,7 @@ namespace JALVIREN.KUGI2015.Service
                         {
                             transaction.Rollback();
 
-                            return ("Data not found");
+                            return "Data not found";
                         }
 
                         session.Delete(listedValue);
@@ -433,7 +433,7 @@ namespace JALVIREN.KUGI2015.Service
                         {
                             transaction.Rollback();
 
-                            return ("Data not found");
+                            return "Data not found";
                         }
 
                         listedValue.ProposalStatus = 512;
@@ -545,7 +545,7 @@ namespace JALVIREN.KUGI2015.Service
                         }
                         else
                         {
-                            return ("Data already exists");
+                            return "Data already exists";
                         }
                     }
                     catch (Exception ex)

@@ -259,11 +259,11 @@ namespace JALVIREN.KUGI2015.Service
                         .SetMaxResults(recordPerPage);
                 }
 
-                IList<InstitutionDataModel> institutionModel = crit
+                IList<InstitutionDataModel> institutionDataList = crit
                     .SetProjection(projection)
                     .SetResultTransformer(Transformers.AliasToBean<InstitutionDataModel>())
                     .List<InstitutionDataModel>();
-                return institutionModel;
+                return institutionDataList;
             }
         }
 
@@ -455,11 +455,11 @@ namespace JALVIREN.KUGI2015.Service
                         .SetMaxResults(recordPerPage);
                 }
 
-                IList<InstitutionDataServiceModel> institutionModel = crit
+                IList<InstitutionDataServiceModel> institutionDataServiceList = crit
                     .SetProjection(projection)
                     .SetResultTransformer(Transformers.AliasToBean<InstitutionDataServiceModel>())
                     .List<InstitutionDataServiceModel>();
-                return institutionModel;
+                return institutionDataServiceList;
             }
         }
         #endregion InstitutionDataService
