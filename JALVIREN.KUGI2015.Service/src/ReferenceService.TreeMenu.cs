@@ -32,92 +32,89 @@ namespace JALVIREN.KUGI2015.Service
 
             // Expression.Sql inserts the text into the WHERE clause unchanged, so it must stay
             // valid SQL for the mapped table.
-            ICriterion filterNotEditor = Expression.Sql(sqlString);
-            IList<FcFeatureType> resultObject = null;
+            ICriterion filterTopLevel = Expression.Sql(sqlString);
             // Ordering by Id keeps the top-level categories in a stable code order across
             // requests.
-            resultObject = scopeFeatureType.Session.CreateCriteria<FcFeatureType>()
-                .Add(filterNotEditor)
+            IList<FcFeatureType> resultCategory = scopeFeatureType.Session.CreateCriteria<FcFeatureType>()
+                .Add(filterTopLevel)
                 .AddOrder(Order.Asc("Id"))
                 .List<FcFeatureType>();
 
             List<KugiTreeMenuModel> listMenu = new();
-            if (resultObject != null && resultObject.Count > 0)
+            if (resultCategory != null && resultCategory.Count > 0)
             {
-                foreach (FcFeatureType rowFeatureCatalogue in resultObject)
+                foreach (FcFeatureType rowCategory in resultCategory)
                 {
-                    KugiTreeMenuModel menuParent = new();
+                    KugiTreeMenuModel menuCategory = new();
 
-                    menuParent.id = rowFeatureCatalogue.Id;
+                    menuCategory.id = rowCategory.Id;
                     // The displayed label has the form "code - name" inside an anchor. Id and
                     // TypeName are concatenated without encoding, so any markup in a type name
                     // reaches the page as it stands.
-                    menuParent.text = "<a href='index.php?p=DetailCategory&id=" + rowFeatureCatalogue.Id + "'>" + rowFeatureCatalogue.Id + " - " + rowFeatureCatalogue.TypeName + "</a>";
+                    menuCategory.text = "<a href='index.php?p=DetailCategory&id=" + rowCategory.Id + "'>" + rowCategory.Id + " - " + rowCategory.TypeName + "</a>";
                     KugiTreeMenuAttributeModel attMenuCategory = new();
-                    attMenuCategory.url = "kugi/kategori_detail?CategoryCode=" + rowFeatureCatalogue.Id;
+                    attMenuCategory.url = "kugi/kategori_detail?CategoryCode=" + rowCategory.Id;
                     attMenuCategory.attribute1 = string.Empty;
                     attMenuCategory.attribute2 = string.Empty;
                     // Only category nodes carry their own code in attribute3. Subcategory and
                     // feature nodes leave it empty, so code reading attribute3 can distinguish the
                     // top level.
-                    attMenuCategory.attribute3 = rowFeatureCatalogue.Id;
-                    menuParent.attributes = attMenuCategory;
+                    attMenuCategory.attribute3 = rowCategory.Id;
+                    menuCategory.attributes = attMenuCategory;
 
-                    menuParent.state = "opened";
+                    menuCategory.state = "opened";
 
-                    IList<FcInheritanceRelation> resultFcInheritanceRelation = null;
                     // This query runs once per category, and the query below runs once per
                     // subcategory, so the number of database round trips grows with the size of
                     // the tree. It has no explicit ordering, so subcategory order follows whatever
                     // the database returns.
-                    resultFcInheritanceRelation = scopeFeatureType.Session.CreateCriteria<FcInheritanceRelation>()
-                        .Add(Restrictions.Eq("FeatureTypeParent.Id", rowFeatureCatalogue.Id))
+                    IList<FcInheritanceRelation> resultSubCategoryRelation = scopeFeatureType.Session.CreateCriteria<FcInheritanceRelation>()
+                        .Add(Restrictions.Eq("FeatureTypeParent.Id", rowCategory.Id))
                         .List<FcInheritanceRelation>();
 
-                    List<KugiTreeMenuModel> listMenuCategory = new();
-                    if (resultFcInheritanceRelation != null && resultFcInheritanceRelation.Count > 0)
+                    List<KugiTreeMenuModel> listMenuSubCategory = new();
+                    if (resultSubCategoryRelation != null && resultSubCategoryRelation.Count > 0)
                     {
-                        foreach (FcInheritanceRelation rowFcInheritanceRelation in resultFcInheritanceRelation)
+                        foreach (FcInheritanceRelation rowSubCategoryRelation in resultSubCategoryRelation)
                         {
-                            KugiTreeMenuModel menuCategory = new();
+                            KugiTreeMenuModel menuSubCategory = new();
 
-                            menuCategory.id = rowFcInheritanceRelation.FeatureTypeChild.Id;
-                            menuCategory.text = "<a href='index.php?p=DetailSubCategory&id=" + rowFcInheritanceRelation.FeatureTypeChild.Id + "'>" + rowFcInheritanceRelation.FeatureTypeChild.Id + " - " + rowFcInheritanceRelation.FeatureTypeChild.TypeName + "</a>";
-                            KugiTreeMenuAttributeModel attMenuCategory1 = new();
-                            attMenuCategory1.url = "kugi/subkategori_detail?SubCategoryCode=" + rowFcInheritanceRelation.FeatureTypeChild.Id;
-                            attMenuCategory1.attribute1 = string.Empty;
-                            attMenuCategory1.attribute2 = string.Empty;
-                            attMenuCategory1.attribute3 = string.Empty;
-                            menuCategory.attributes = attMenuCategory1;
+                            menuSubCategory.id = rowSubCategoryRelation.FeatureTypeChild.Id;
+                            menuSubCategory.text = "<a href='index.php?p=DetailSubCategory&id=" + rowSubCategoryRelation.FeatureTypeChild.Id + "'>" + rowSubCategoryRelation.FeatureTypeChild.Id + " - " + rowSubCategoryRelation.FeatureTypeChild.TypeName + "</a>";
+                            KugiTreeMenuAttributeModel attMenuSubCategory = new();
+                            attMenuSubCategory.url = "kugi/subkategori_detail?SubCategoryCode=" + rowSubCategoryRelation.FeatureTypeChild.Id;
+                            attMenuSubCategory.attribute1 = string.Empty;
+                            attMenuSubCategory.attribute2 = string.Empty;
+                            attMenuSubCategory.attribute3 = string.Empty;
+                            menuSubCategory.attributes = attMenuSubCategory;
 
-                            menuCategory.state = "opened";
+                            menuSubCategory.state = "opened";
 
-                            IList<FcInheritanceRelation> resultFcInheritanceRelation1 = null;
                             // Keeps only relations whose child code, trimmed, is longer than two
                             // characters, so shorter codes never appear at the feature level.
                             // "this_" again depends on NHibernate's root alias.
-                            resultFcInheritanceRelation1 = scopeFeatureType.Session.CreateCriteria<FcInheritanceRelation>()
+                            IList<FcInheritanceRelation> resultFeatureRelation = scopeFeatureType.Session.CreateCriteria<FcInheritanceRelation>()
                                 .Add(Expression.Sql("length(trim(this_.fc__code)) > 2"))
                                 .AddOrder(Order.Asc("FeatureTypeParent.Id"))
                                 .AddOrder(Order.Asc("FeatureTypeChild.Id"))
-                                .Add(Restrictions.Eq("FeatureTypeParent.Id", rowFcInheritanceRelation.FeatureTypeChild.Id))
+                                .Add(Restrictions.Eq("FeatureTypeParent.Id", rowSubCategoryRelation.FeatureTypeChild.Id))
                                 .List<FcInheritanceRelation>();
 
                             List<KugiTreeMenuModel> listMenuFeature = new();
-                            if (resultFcInheritanceRelation1 != null && resultFcInheritanceRelation1.Count > 0)
+                            if (resultFeatureRelation != null && resultFeatureRelation.Count > 0)
                             {
-                                foreach (FcInheritanceRelation rowFcInheritanceRelation1 in resultFcInheritanceRelation1)
+                                foreach (FcInheritanceRelation rowFeatureRelation in resultFeatureRelation)
                                 {
                                     KugiTreeMenuModel menuFeature = new();
 
-                                    menuFeature.id = rowFcInheritanceRelation1.FeatureTypeChild.Id;
-                                    menuFeature.text = "<a href='index.php?p=DetailFeature&id=" + rowFcInheritanceRelation1.FeatureTypeChild.Id + "'>" + rowFcInheritanceRelation1.FeatureTypeChild.Id + " - " + rowFcInheritanceRelation1.FeatureTypeChild.TypeName + "</a>";
-                                    KugiTreeMenuAttributeModel attMenuCategory2 = new();
-                                    attMenuCategory2.url = "kugi/unsur_detail?FeatureCode=" + rowFcInheritanceRelation1.FeatureTypeChild.Id;
-                                    attMenuCategory2.attribute1 = string.Empty;
-                                    attMenuCategory2.attribute2 = string.Empty;
-                                    attMenuCategory2.attribute3 = string.Empty;
-                                    menuFeature.attributes = attMenuCategory2;
+                                    menuFeature.id = rowFeatureRelation.FeatureTypeChild.Id;
+                                    menuFeature.text = "<a href='index.php?p=DetailFeature&id=" + rowFeatureRelation.FeatureTypeChild.Id + "'>" + rowFeatureRelation.FeatureTypeChild.Id + " - " + rowFeatureRelation.FeatureTypeChild.TypeName + "</a>";
+                                    KugiTreeMenuAttributeModel attMenuFeature = new();
+                                    attMenuFeature.url = "kugi/unsur_detail?FeatureCode=" + rowFeatureRelation.FeatureTypeChild.Id;
+                                    attMenuFeature.attribute1 = string.Empty;
+                                    attMenuFeature.attribute2 = string.Empty;
+                                    attMenuFeature.attribute3 = string.Empty;
+                                    menuFeature.attributes = attMenuFeature;
 
                                     menuFeature.state = "opened";
                                     // Features are leaves. Setting an empty list rather than null
@@ -129,13 +126,13 @@ namespace JALVIREN.KUGI2015.Service
                             }
 
                             // A subcategory with no features still gets an empty list, not null.
-                            menuCategory.children = listMenuFeature;
-                            listMenuCategory.Add(menuCategory);
+                            menuSubCategory.children = listMenuFeature;
+                            listMenuSubCategory.Add(menuSubCategory);
                         }
                     }
 
-                    menuParent.children = listMenuCategory;
-                    listMenu.Add(menuParent);
+                    menuCategory.children = listMenuSubCategory;
+                    listMenu.Add(menuCategory);
                 }
             }
 
