@@ -44,28 +44,28 @@ namespace JALVIREN.KUGI2015.Tests
             Assert.Equal(string.Empty, ((ProposalCategoryCreateResponse)new ProposalCategoryCreateService().Any(create)).Message);
 
             var search = new ProposalCategoryRetrieve { SearchField = "a.id_user", SearchValue = user, CurrentPage = 2, RecordPerPage = 1 };
-            var page = (ProposalCategoryRetrieveResponse)new ProposalProposalCategoryRetrieveService().Any(search);
+            var page = (ProposalCategoryRetrieveResponse)new ProposalCategoryRetrieveService().Any(search);
             Assert.Equal(2, page.RecordCount);
             Assert.Equal("Second Cat", Assert.Single(page.ProposalCategories).TypeName);
 
             search.CurrentPage = 1;
-            var id = Assert.Single(((ProposalCategoryRetrieveResponse)new ProposalProposalCategoryRetrieveService().Any(search)).ProposalCategories).CategoryId;
+            var id = Assert.Single(((ProposalCategoryRetrieveResponse)new ProposalCategoryRetrieveService().Any(search)).ProposalCategories).CategoryId;
             var byId = new ProposalCategoryRetrieve { Id = id };
-            var found = Assert.Single(((ProposalCategoryRetrieveResponse)new ProposalProposalCategoryRetrieveService().Any(byId)).ProposalCategories);
+            var found = Assert.Single(((ProposalCategoryRetrieveResponse)new ProposalCategoryRetrieveService().Any(byId)).ProposalCategories);
             Assert.Equal("Proposed Cat", found.TypeName);
             Assert.Equal("TCAT-BROWSE", found.Name);
             AssertJoined(1024, "Pembatalan", found.ProposalStatus, found.ProposalStatusDescription, found.ProposalTypeDescription, found.UserFullname, found.InstitutionName);
 
             var update = new ProposalCategoryUpdate { CategoryId = id, TypeName = "Changed Cat", ProposalType = 3, ProposalStatus = 2, IdUser = user };
             Assert.Equal(string.Empty, ((ProposalCategoryUpdateResponse)new ProposalCategoryUpdateService().Any(update)).Message);
-            Assert.Equal("Changed Cat", Assert.Single(((ProposalCategoryRetrieveResponse)new ProposalProposalCategoryRetrieveService().Any(byId)).ProposalCategories).TypeName);
+            Assert.Equal("Changed Cat", Assert.Single(((ProposalCategoryRetrieveResponse)new ProposalCategoryRetrieveService().Any(byId)).ProposalCategories).TypeName);
 
             Assert.Equal(string.Empty, service.ProposalCategoryValidation(id));
-            found = Assert.Single(((ProposalCategoryRetrieveResponse)new ProposalProposalCategoryRetrieveService().Any(byId)).ProposalCategories);
+            found = Assert.Single(((ProposalCategoryRetrieveResponse)new ProposalCategoryRetrieveService().Any(byId)).ProposalCategories);
             Assert.Equal("Pengesahan", found.ProposalStatusDescription);
 
             Assert.Equal(string.Empty, ((ProposalCategoryDeleteResponse)new ProposalCategoryDeleteService().Any(new ProposalCategoryDelete { CategoryId = id })).Message);
-            Assert.Equal(0, ((ProposalCategoryRetrieveResponse)new ProposalProposalCategoryRetrieveService().Any(byId)).RecordCount);
+            Assert.Equal(0, ((ProposalCategoryRetrieveResponse)new ProposalCategoryRetrieveService().Any(byId)).RecordCount);
 
             update.CategoryId = id;
             Assert.Equal("Data not found", ((ProposalCategoryUpdateResponse)new ProposalCategoryUpdateService().Any(update)).Message);

@@ -11,7 +11,7 @@ namespace JALVIREN.KUGI2015.Http.Services
     /// <summary>
     /// Proposal category retrieve service
     /// </summary>
-    public class ProposalProposalCategoryRetrieveService : ServiceStack.ServiceInterface.Service
+    public class ProposalCategoryRetrieveService : ServiceStack.ServiceInterface.Service
     {
         public object Any(ProposalCategoryRetrieve request)
         {
