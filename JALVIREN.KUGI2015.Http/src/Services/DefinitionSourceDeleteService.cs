@@ -13,9 +13,9 @@ namespace JALVIREN.KUGI2015.Http.Services
             {
                 if (request != null)
                 {
-                    IReferenceService refservice = new ReferenceService();
-                    string val = refservice.DefinitionSourceDelete(request.Id);
-                    if (val == string.Empty)
+                    IReferenceService service = new ReferenceService();
+                    string result = service.DefinitionSourceDelete(request.Id);
+                    if (result == string.Empty)
                     {
                         return new DefinitionSourceDeleteResponse
                         {
@@ -28,7 +28,7 @@ namespace JALVIREN.KUGI2015.Http.Services
                         return new DefinitionSourceDeleteResponse
                         {
                             State = 0,
-                            Message = val
+                            Message = result
                         };
                     }
                 }

@@ -22,7 +22,7 @@ namespace JALVIREN.KUGI2015.Http.Services
                     var defSrcs = service.DefinitionSourceRetrieve(request.Id, request.SearchField, request.SearchValue, request.CurrentPage, request.RecordPerPage);
                     if (defSrcs != null && defSrcs.Count > 0)
                     {
-                        var defSrcsTemp = new ArrayOfDefinitionSourceModel(defSrcs.Select(x => new DefinitionSourceModel
+                        var arrayOfDefinitionSourceModel = new ArrayOfDefinitionSourceModel(defSrcs.Select(x => new DefinitionSourceModel
                         {
                             Id = x.Id,
                             Date = x.Date == null ? string.Empty : x.Date,
@@ -39,7 +39,7 @@ namespace JALVIREN.KUGI2015.Http.Services
                             State = 0,
                             Message = string.Empty,
                             RecordCount = recordCount,
-                            DefinitionSources = defSrcsTemp
+                            DefinitionSources = arrayOfDefinitionSourceModel
                         };
                     }
                     else

@@ -39,7 +39,7 @@ namespace JALVIREN.KUGI2015.Http.Services
             IReferenceService referenceService = new ReferenceService();
             // The count uses the same category, subcategory, feature and search filters as the
             // page query, but without paging, so the total and the page match.
-            var rcdCount = referenceService.FeatureRetrieveRecordCount(
+            var recordCount = referenceService.FeatureRetrieveRecordCount(
                 request.CategoryCode,
                 request.SubCategoryCode,
                 request.FeatureCode,
@@ -89,7 +89,7 @@ namespace JALVIREN.KUGI2015.Http.Services
                 {
                     State = 0,
                     Message = string.Empty,
-                    RecordCount = rcdCount,
+                    RecordCount = recordCount,
                     Features = subCategoryItems
                 };
             }

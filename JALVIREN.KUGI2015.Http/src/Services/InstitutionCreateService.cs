@@ -12,13 +12,13 @@ namespace JALVIREN.KUGI2015.Http.Services
             {
                 if (request != null)
                 {
-                    IReferenceService userService = new ReferenceService();
-                    string newId = userService.InstitutionCreate(request.IdInstitutionType, request.Name,
+                    IReferenceService service = new ReferenceService();
+                    string message = service.InstitutionCreate(request.IdInstitutionType, request.Name,
                                                                 request.Address1, request.Address2, request.City, request.PostalCode,
                                                                 request.TelpHp, request.Fax, request.Website, request.Email,
                                                                 request.Description, request.ContactPerson, request.ContactPersonRole, request.ContactPersonTelp);
 
-                    return new InstitutionCreateResponse { State = 0, Message = newId };
+                    return new InstitutionCreateResponse { State = 0, Message = message };
                 }
                 else
                 {

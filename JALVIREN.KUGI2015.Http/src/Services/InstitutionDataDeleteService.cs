@@ -16,9 +16,9 @@ namespace JALVIREN.KUGI2015.Http.Services
             {
                 if (request != null)
                 {
-                    IReferenceService rs = new ReferenceService();
+                    IReferenceService service = new ReferenceService();
 
-                    string result = rs.InstitutionDataDelete(request.IdInstitutionData);
+                    string result = service.InstitutionDataDelete(request.IdInstitutionData);
                     if (result == string.Empty)
                     {
                         return new InstitutionDataDeleteResponse { State = 0, Message = string.Empty };

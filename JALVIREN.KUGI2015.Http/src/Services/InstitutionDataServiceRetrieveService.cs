@@ -20,13 +20,13 @@ namespace JALVIREN.KUGI2015.Http.Services
             {
                 if (request != null)
                 {
-                    IReferenceService rs = new ReferenceService();
+                    IReferenceService service = new ReferenceService();
 
                     // The count is taken before the page query and with the same four filters, so
                     // a caller can work out the number of pages from it.
-                    int recordCount = rs.InstitutionDataServiceRetrieveRecordCount(request.IdInstitutionDataService, request.IdInstitutionData, request.SearchField, request.SearchValue);
+                    int recordCount = service.InstitutionDataServiceRetrieveRecordCount(request.IdInstitutionDataService, request.IdInstitutionData, request.SearchField, request.SearchValue);
 
-                    System.Collections.Generic.IList<InstitutionDataServiceModel> result = rs.InstitutionDataServiceRetrieve(request.IdInstitutionDataService, request.IdInstitutionData, request.SearchField, request.SearchValue, request.CurrentPage, request.RecordPerPage);
+                    System.Collections.Generic.IList<InstitutionDataServiceModel> result = service.InstitutionDataServiceRetrieve(request.IdInstitutionDataService, request.IdInstitutionData, request.SearchField, request.SearchValue, request.CurrentPage, request.RecordPerPage);
                     // When the page is null or empty, the response has RecordCount 0 and an empty
                     // array, even if recordCount was non-zero.
                     if (result != null && result.Count > 0)

@@ -14,14 +14,14 @@ namespace JALVIREN.KUGI2015.Http.Services
                 if (request != null)
                 {
                     IReferenceService service = new ReferenceService();
-                    var resp = service.InstitutionDataUpdate(request.IdInstitutionData, request.IdInstitution,
+                    var result = service.InstitutionDataUpdate(request.IdInstitutionData, request.IdInstitution,
                         request.Keyword, request.Wms, request.Wfs, request.Wcs, request.Iso19119, request.Fgdc,
                         request.Description);
 
-                    if (resp == string.Empty)
+                    if (result == string.Empty)
                         return new InstitutionDataUpdateResponse { State = 0, Message = string.Empty };
                     else
-                        return new InstitutionDataUpdateResponse { State = 0, Message = resp };
+                        return new InstitutionDataUpdateResponse { State = 0, Message = result };
                 }
                 else
                 {

@@ -22,7 +22,7 @@ namespace JALVIREN.KUGI2015.Http.Services
                     var institutions = service.InstitutionRetrieve(request.IdInstitution, request.SearchField, request.SearchValue, request.CurrentPage, request.RecordPerPage);
                     if (institutions != null && institutions.Count > 0)
                     {
-                        var institutionsTemp = new ArrayOfInstitutionModel(institutions.Select(x => new InstitutionModel
+                        var arrayOfInstitutionModel = new ArrayOfInstitutionModel(institutions.Select(x => new InstitutionModel
                         {
                             IdInstitution = x.IdInstitution,
                             IdInstitutionType = x.IdInstitutionType == null ? string.Empty : x.IdInstitutionType,
@@ -47,7 +47,7 @@ namespace JALVIREN.KUGI2015.Http.Services
                             State = 0,
                             Message = string.Empty,
                             RecordCount = recordCount,
-                            Institutions = institutionsTemp
+                            Institutions = arrayOfInstitutionModel
                         };
                     }
                     else

@@ -27,14 +27,14 @@ namespace JALVIREN.KUGI2015.Http.Services
 
                     // Paging values are passed through as sent, so zero or negative pages reach
                     // ReferenceService unchanged.
-                    var kugis = kugiService.KugiSearchRetrieve(request.SearchType, request.SearchValue,
+                    var searchResults = kugiService.KugiSearchRetrieve(request.SearchType, request.SearchValue,
                         request.CurrentPage, request.RecordPerPage);
 
-                    if ((kugis != null) && (kugis.Count > 0))
+                    if ((searchResults != null) && (searchResults.Count > 0))
                     {
                         // Every text field is replaced by an empty string when null, so clients
                         // never receive null strings in a result.
-                        var result = new ArrayOfSearchResultModel(kugis.Select(x => new SearchResultModel
+                        var result = new ArrayOfSearchResultModel(searchResults.Select(x => new SearchResultModel
                         {
                             Code = (x.Code == null) ? string.Empty : x.Code,
                             Name = (x.Name == null) ? string.Empty : x.Name,

@@ -25,14 +25,14 @@ namespace JALVIREN.KUGI2015.Http.Services
                 {
                     var kugiService = new ReferenceService();
 
-                    var kugis = kugiService.KugiTreeRetrieve();
-                    if ((kugis != null) && (kugis.Count > 0))
+                    var kugiTrees = kugiService.KugiTreeRetrieve();
+                    if ((kugiTrees != null) && (kugiTrees.Count > 0))
                     {
                         // Each node gets four download links built from its name with spaces
                         // turned into underscores, so "Batas Wilayah" gives
                         // "kugi/download?nama_file=Batas_Wilayah.xml". A node with a null name
                         // throws here and the caller gets State -1.
-                        var result = new ArrayOfKugiTreeModel(kugis.Select(x => new KugiTreeModel
+                        var result = new ArrayOfKugiTreeModel(kugiTrees.Select(x => new KugiTreeModel
                         {
                             Kode = x.Kode,
                             Nama = x.Nama,

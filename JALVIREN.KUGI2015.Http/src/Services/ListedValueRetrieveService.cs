@@ -27,10 +27,10 @@ namespace JALVIREN.KUGI2015.Http.Services
 
                     // AttributeId is passed through unchecked, so any null or empty id handling
                     // rests with ReferenceService.
-                    var kugis = kugiService.ListedValueRetrieve(request.AttributeId);
-                    if ((kugis != null) && (kugis.Count > 0))
+                    var listedValues = kugiService.ListedValueRetrieve(request.AttributeId);
+                    if ((listedValues != null) && (listedValues.Count > 0))
                     {
-                        var result = new ArrayOfListedValueModel(kugis.Select(x => new ListedValueModel
+                        var result = new ArrayOfListedValueModel(listedValues.Select(x => new ListedValueModel
                         {
                             Code = x.Code,
                             CodeDetail = x.CodeDetail,

@@ -16,9 +16,9 @@ namespace JALVIREN.KUGI2015.Http.Services
             {
                 if (request != null)
                 {
-                    IReferenceService rs = new ReferenceService();
+                    IReferenceService service = new ReferenceService();
 
-                    string result = rs.ProposalAttributeDelete(request.AttributeId);
+                    string result = service.ProposalAttributeDelete(request.AttributeId);
                     // State 0 is returned on both branches. Message carries the service's text
                     // when there is any.
                     if (result == string.Empty)

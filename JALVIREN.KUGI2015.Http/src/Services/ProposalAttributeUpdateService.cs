@@ -14,16 +14,16 @@ namespace JALVIREN.KUGI2015.Http.Services
                 if (request != null)
                 {
                     IReferenceService service = new ReferenceService();
-                    var resp = service.ProposalAttributeUpdate(request.AttributeId, request.CategoryId, request.CategoryCode,
+                    var result = service.ProposalAttributeUpdate(request.AttributeId, request.CategoryId, request.CategoryCode,
                         request.SubCategoryId, request.SubCategoryCode, request.FeatureId, request.FeatureCode, request.Definition,
                         request.Cardinality, request.Code, request.ValueMeasurementUnit, request.ValueType, request.DefsrcDate,
                         request.DefsrcDateType, request.DefsrcEdition, request.DefsrcOrganisationName, request.DefsrcRole,
                         request.DefsrcOtherCitationDetails, request.ProposalType, request.ProposalStatus, request.IdUser);
 
-                    if (resp == string.Empty)
+                    if (result == string.Empty)
                         return new ProposalAttributeUpdateResponse { State = 0, Message = string.Empty };
                     else
-                        return new ProposalAttributeUpdateResponse { State = 0, Message = resp };
+                        return new ProposalAttributeUpdateResponse { State = 0, Message = result };
                 }
                 else
                 {

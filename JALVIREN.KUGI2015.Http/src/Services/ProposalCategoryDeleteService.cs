@@ -16,9 +16,9 @@ namespace JALVIREN.KUGI2015.Http.Services
             {
                 if (request != null)
                 {
-                    IReferenceService rs = new ReferenceService();
+                    IReferenceService service = new ReferenceService();
 
-                    string result = rs.ProposalCategoryDelete(request.CategoryId);
+                    string result = service.ProposalCategoryDelete(request.CategoryId);
                     // An empty result and a non-empty result both report State 0. Callers must
                     // check Message to tell them apart.
                     if (result == string.Empty)

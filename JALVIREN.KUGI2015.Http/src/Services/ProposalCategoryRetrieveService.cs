@@ -26,16 +26,16 @@ namespace JALVIREN.KUGI2015.Http.Services
                         request.Id, request.SearchField, request.SearchValue);
 
                     // CurrentPage and RecordPerPage are forwarded unchecked, zero included.
-                    var kugis = kugiService.ProposalCategoryRetrieve(
+                    var proposalCategories = kugiService.ProposalCategoryRetrieve(
                         request.Id, request.SearchField, request.SearchValue,
                         request.CurrentPage, request.RecordPerPage);
 
-                    if ((kugis != null) && (kugis.Count > 0))
+                    if ((proposalCategories != null) && (proposalCategories.Count > 0))
                     {
                         // Text fields become empty strings when null and a missing IsAbstract
                         // becomes false. ProposalType, ProposalStatus, their descriptions,
                         // ProposalDate and IdUser are copied as they are and may still be null.
-                        var result = new ArrayOfProposalCategoryModel(kugis.Select(x => new ProposalCategoryModel
+                        var result = new ArrayOfProposalCategoryModel(proposalCategories.Select(x => new ProposalCategoryModel
                         {
                             CategoryId = x.CategoryId,
                             Name = (x.Name == null) ? string.Empty : x.Name,

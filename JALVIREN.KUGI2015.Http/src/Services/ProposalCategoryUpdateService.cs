@@ -14,15 +14,15 @@ namespace JALVIREN.KUGI2015.Http.Services
                 if (request != null)
                 {
                     IReferenceService service = new ReferenceService();
-                    var resp = service.ProposalCategoryUpdate(request.CategoryId, request.TypeName, request.Definition, request.IsAbstract,
+                    var result = service.ProposalCategoryUpdate(request.CategoryId, request.TypeName, request.Definition, request.IsAbstract,
                         request.Aliases, request.IdFeatureCatalogue, request.DefsrcDate, request.DefsrcDateType,
                         request.DefsrcEdition, request.DefsrcOrganisationName, request.DefsrcRole,
                         request.DefsrcOtherCitationDetails, request.ProposalType, request.ProposalStatus, request.IdUser);
 
-                    if (resp == string.Empty)
+                    if (result == string.Empty)
                         return new ProposalCategoryUpdateResponse { State = 0, Message = string.Empty };
                     else
-                        return new ProposalCategoryUpdateResponse { State = 0, Message = resp };
+                        return new ProposalCategoryUpdateResponse { State = 0, Message = result };
                 }
                 else
                 {

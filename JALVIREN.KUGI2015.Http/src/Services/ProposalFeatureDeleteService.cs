@@ -16,9 +16,9 @@ namespace JALVIREN.KUGI2015.Http.Services
             {
                 if (request != null)
                 {
-                    IReferenceService rs = new ReferenceService();
+                    IReferenceService service = new ReferenceService();
 
-                    string result = rs.ProposalFeatureDelete(request.FeatureId);
+                    string result = service.ProposalFeatureDelete(request.FeatureId);
                     // Both branches return State 0. The only difference is whether the service's
                     // text is passed on to the caller.
                     if (result == string.Empty)

@@ -14,16 +14,16 @@ namespace JALVIREN.KUGI2015.Http.Services
                 if (request != null)
                 {
                     IReferenceService service = new ReferenceService();
-                    var resp = service.ProposalFeatureUpdate(request.FeatureId, request.CategoryId, request.CategoryCode,
+                    var result = service.ProposalFeatureUpdate(request.FeatureId, request.CategoryId, request.CategoryCode,
                         request.SubCategoryId, request.SubCategoryCode, request.TypeName, request.Definition, request.IsAbstract,
                         request.Aliases, request.IdFeatureCatalogue, request.DefsrcDate, request.DefsrcDateType, request.DefsrcEdition,
                         request.DefsrcOrganisationName, request.DefsrcRole, request.DefsrcOtherCitationDetails, request.ProposalType,
                         request.ProposalStatus, request.IdUser);
 
-                    if (resp == string.Empty)
+                    if (result == string.Empty)
                         return new ProposalFeatureUpdateResponse { State = 0, Message = string.Empty };
                     else
-                        return new ProposalFeatureUpdateResponse { State = 0, Message = resp };
+                        return new ProposalFeatureUpdateResponse { State = 0, Message = result };
                 }
                 else
                 {

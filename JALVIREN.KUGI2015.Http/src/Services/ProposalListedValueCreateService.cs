@@ -13,13 +13,13 @@ namespace JALVIREN.KUGI2015.Http.Services
             {
                 if (request != null)
                 {
-                    IReferenceService refservice = new ReferenceService();
-                    string val = refservice.ProposalListedValueCreate(request.CategoryId, request.CategoryCode, request.SubCategoryId, request.SubCategoryCode,
+                    IReferenceService service = new ReferenceService();
+                    string result = service.ProposalListedValueCreate(request.CategoryId, request.CategoryCode, request.SubCategoryId, request.SubCategoryCode,
                         request.FeatureId, request.FeatureCode, request.AttributeId, request.AttributeCode,
                         request.Label, request.Definition, request.DefsrcDate, request.DefsrcDateType, request.DefsrcEdition,
                         request.DefsrcOrganisationName, request.DefsrcRole, request.DefsrcOtherCitationDetails, request.ProposalType, request.ProposalStatus,
                         request.IdUser);
-                    if (val == string.Empty)
+                    if (result == string.Empty)
                     {
                         return new ProposalListedValueCreateResponse
                         {
@@ -32,7 +32,7 @@ namespace JALVIREN.KUGI2015.Http.Services
                         return new ProposalListedValueCreateResponse
                         {
                             State = 0,
-                            Message = val
+                            Message = result
                         };
                     }
                 }

@@ -12,8 +12,8 @@ namespace JALVIREN.KUGI2015.Http.Services
             {
                 if (request != null)
                 {
-                    IReferenceService userService = new ReferenceService();
-                    string errorMessage = userService.ProposalSubCategoryDelete(request.SubCategoryId);
+                    IReferenceService service = new ReferenceService();
+                    string errorMessage = service.ProposalSubCategoryDelete(request.SubCategoryId);
 
                     if (errorMessage == string.Empty)
                         return new ProposalSubCategoryDeleteResponse { State = 0, Message = string.Empty };

@@ -38,7 +38,7 @@ namespace JALVIREN.KUGI2015.Http.Services
 			IReferenceService referenceService = new ReferenceService();
 			// The count is taken with the same filters but without paging, so clients can work out
 			// the number of pages, e.g. 45 records at 20 per page gives 3 pages.
-			var rcdCount = referenceService.SubCategoryRetrieveRecordCount(
+			var recordCount = referenceService.SubCategoryRetrieveRecordCount(
 				request.CategoryCode,
 				request.SubCategoryCode,
 				request.SearchField,
@@ -83,7 +83,7 @@ namespace JALVIREN.KUGI2015.Http.Services
 				{
 					State = 0,
 					Message = string.Empty,
-					RecordCount = rcdCount,
+					RecordCount = recordCount,
 					SubCategories = subCategoryItems
 				};
 			}
