@@ -59,7 +59,7 @@ namespace JALVIREN.KUGI2015.Http.Services
             {
                 // Null strings become empty strings and a missing IsAbstract becomes false;
                 // Attributes is passed through as is, without this null handling.
-                var subCategoryItems = new ArrayOfFeatureModel(items.Select(x => new FeatureModel
+                var featureItems = new ArrayOfFeatureModel(items.Select(x => new FeatureModel
                 {
                     FeatureCode = x.FeatureCode,
                     TypeName = x.TypeName == null ? string.Empty : x.TypeName,
@@ -90,7 +90,7 @@ namespace JALVIREN.KUGI2015.Http.Services
                     State = 0,
                     Message = string.Empty,
                     RecordCount = recordCount,
-                    Features = subCategoryItems
+                    Features = featureItems
                 };
             }
             return new FeatureRetrieveResponse
