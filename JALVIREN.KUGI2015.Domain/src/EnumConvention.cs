@@ -6,9 +6,9 @@ using FluentNHibernate.Conventions.Inspections;
 namespace JALVIREN.KUGI2015.Domain
 {
 /// <summary>
-/// Convetion aplication for enum types
+/// Convention applied to enum types
 /// </summary>
-public class EnumConvetion : IUserTypeConvention
+public class EnumConvention : IUserTypeConvention
 {
 		/// <summary>
 		/// Registers each enum property with its own enum type as the custom type.
