@@ -18,9 +18,9 @@ namespace JALVIREN.KUGI2015.Domain
 	public class JalvirenGen : IAutoPersistenceModelGenerator
 {
 /// <summary>
-/// Session cache entry
+/// Key of the session configuration that SessionScope binds this generator to
 /// </summary>
-public const string NhDiff = "nhibernate.session.jalviren.kugi2015";
+public const string NhSessionKey = "nhibernate.session.jalviren.kugi2015";
 
 
 

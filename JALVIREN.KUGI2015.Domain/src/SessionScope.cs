@@ -10,7 +10,7 @@ namespace JALVIREN.KUGI2015.Domain
         /// </summary>
         static SessionScope()
         {
-            ScInitializer<JalvirenGen>.Init("nhibernate.session.jalviren.kugi2015");
+            ScInitializer<JalvirenGen>.Init(JalvirenGen.NhSessionKey);
         }
 
         public SessionScope() { }
