@@ -62,13 +62,13 @@ namespace JALVIREN.KUGI2015.Domain.Mapping
             if (obj == null)
                 return false;
 
-            FcDefinitionReference lvd = obj as FcDefinitionReference;
-            if (lvd == null)
+            FcDefinitionReference t = obj as FcDefinitionReference;
+            if (t == null)
                 return false;
 
             // Throws when this Id is null; the id is assigned, so it has to be set before
             // comparing.
-            return Id.Equals(lvd.Id);
+            return Id.Equals(t.Id);
         }
 
         /// <summary>

@@ -76,13 +76,13 @@ namespace JALVIREN.KUGI2015.Domain.Mapping
             if (obj == null)
                 return false;
 
-            ThFcDefinitionReference lvd = obj as ThFcDefinitionReference;
-            if (lvd == null)
+            ThFcDefinitionReference t = obj as ThFcDefinitionReference;
+            if (t == null)
                 return false;
 
             // Throws when this Id is null; equality and hashing use only Id, so two records with
             // the same Id match even if their other fields differ.
-            return Id.Equals(lvd.Id);
+            return Id.Equals(t.Id);
         }
 
         /// <summary>

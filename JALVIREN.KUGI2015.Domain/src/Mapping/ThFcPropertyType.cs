@@ -92,12 +92,12 @@ namespace JALVIREN.KUGI2015.Domain.Mapping
             if (obj == null)
                 return false;
 
-            ThFcPropertyType lvd = obj as ThFcPropertyType;
-            if (lvd == null)
+            ThFcPropertyType t = obj as ThFcPropertyType;
+            if (t == null)
                 return false;
 
             // Throws NullReferenceException when this record has no Id.
-            return Id.Equals(lvd.Id);
+            return Id.Equals(t.Id);
         }
 
         /// <summary>

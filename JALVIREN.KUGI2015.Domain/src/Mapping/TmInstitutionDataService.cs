@@ -80,13 +80,13 @@ namespace JALVIREN.KUGI2015.Domain.Mapping
             if (obj == null)
                 return false;
 
-            TmInstitutionDataService lvd = obj as TmInstitutionDataService;
-            if (lvd == null)
+            TmInstitutionDataService t = obj as TmInstitutionDataService;
+            if (t == null)
                 return false;
 
             // Throws when this Id is null, so Id has to be assigned first; the id is never
             // generated.
-            return Id.Equals(lvd.Id);
+            return Id.Equals(t.Id);
         }
 
         /// <summary>

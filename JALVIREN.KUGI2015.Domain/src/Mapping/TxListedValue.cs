@@ -182,13 +182,13 @@ namespace JALVIREN.KUGI2015.Domain.Mapping
 
             // The "as" cast makes any other type, including a proxy that is not a subclass,
             // compare unequal.
-            TxListedValue lvd = obj as TxListedValue;
-            if (lvd == null)
+            TxListedValue t = obj as TxListedValue;
+            if (t == null)
                 return false;
 
             // Throws NullReferenceException when this instance has no Id; another instance whose
             // Id is null compares unequal.
-            return Id.Equals(lvd.Id);
+            return Id.Equals(t.Id);
         }
 
         /// <summary>
